@@ -1,0 +1,64 @@
+#region
+
+using System;
+using System.IO;
+using System.Threading.Tasks;
+using UShared.Objects;
+
+#endregion
+
+// ReSharper disable LocalizableElement
+
+namespace UShared.Update
+{
+    internal class AppUpdater1 : InheritedFunctions
+    {
+        private readonly AppInfo _appInfo;
+        private readonly FileInfo _newestPackage;
+        private readonly DirectoryInfo _updWorkingFolder;
+
+        internal AppUpdater1(AppInfo appInfo, DirectoryInfo updWorkingFolder, FileInfo newestPackage)
+        {
+            _appInfo = appInfo;
+            _updWorkingFolder = updWorkingFolder;
+            _newestPackage = newestPackage;
+        }
+
+        internal async void StartUpdateAsync()
+        {
+            string targetFile = null;
+
+            await Task.Run(() =>
+            {
+                CleanupWorkingFolder(_updWorkingFolder);
+
+                var extractPath = UnzipNewestDownload(_updWorkingFolder, _newestPackage);
+                if (string.IsNullOrEmpty(extractPath))
+                    return;
+
+                var mXml = new ManifestXMLHandler(_appInfo, extractPath, _newestPackage.Name);
+                var uFiles = mXml.CreateTargetListFromXMLManifest();
+                targetFile = File_Create_UPD_SerializedFile(_updWorkingFolder, _newestPackage.Name, uFiles);
+
+                foreach (var uFile in uFiles)
+                {
+                    try
+                    {
+                        const string ext = @".new";
+                        if (File.Exists(uFile.Destination.FullName + ext))
+                            File.Delete(uFile.Destination.FullName + ext);
+                        File.Move(uFile.Source.FullName, uFile.Destination.FullName + ext);
+
+                        if (File.Exists(uFile.Source.FullName))
+                            File.Delete(uFile.Source.FullName); // cleanup temp location
+                    }
+                    catch (Exception)
+                    {
+                    }
+                }
+
+                CleanupWorkingFolder(_updWorkingFolder);
+            });
+        }
+    }
+}
