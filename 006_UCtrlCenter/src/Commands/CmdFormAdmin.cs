@@ -208,9 +208,9 @@ namespace UCtrlCenter.Commands
 
         /// <summary>
         /// Applies the tab checkboxes to the main form's toolbar. A checked box locks its section:
-        /// the button is disabled and also shows its text. Example: with CheckboxTab02 checked,
-        /// Products becomes disabled with ImageAndText, and the other buttons stay enabled with
-        /// Image only.
+        /// the button is disabled and also shows its (lock) image. Example: with CheckboxTab02
+        /// checked, Products becomes disabled with ImageAndText, and the other buttons stay enabled
+        /// with Text only, the style that SetFormControlCenterEnableState re-enables.
         /// </summary>
         internal Administrator AdminSettings_HandleControlCenterMenuLocks(Administrator admin = null, FormCtrlCenter formCtrlCenter = null)
         {
@@ -242,13 +242,13 @@ namespace UCtrlCenter.Commands
             if (admin2 == null) { return null; }
 
             // Requires _formCtrlCenter to be set. See the field comment.
-            _formCtrlCenter.tsButtonUpdates.DisplayStyle = (admin2.ConsoleSettings.CheckboxTab01) ? ToolStripItemDisplayStyle.ImageAndText : ToolStripItemDisplayStyle.Image;
+            _formCtrlCenter.tsButtonUpdates.DisplayStyle = (admin2.ConsoleSettings.CheckboxTab01) ? ToolStripItemDisplayStyle.ImageAndText : ToolStripItemDisplayStyle.Text;
             _formCtrlCenter.tsButtonUpdates.Enabled = !admin2.ConsoleSettings.CheckboxTab01;
-            _formCtrlCenter.tsButtonProducts.DisplayStyle = (admin2.ConsoleSettings.CheckboxTab02) ? ToolStripItemDisplayStyle.ImageAndText : ToolStripItemDisplayStyle.Image;
+            _formCtrlCenter.tsButtonProducts.DisplayStyle = (admin2.ConsoleSettings.CheckboxTab02) ? ToolStripItemDisplayStyle.ImageAndText : ToolStripItemDisplayStyle.Text;
             _formCtrlCenter.tsButtonProducts.Enabled = !admin2.ConsoleSettings.CheckboxTab02;
-            _formCtrlCenter.tsButtonSYRETIANews.DisplayStyle = (admin2.ConsoleSettings.CheckboxTab03) ? ToolStripItemDisplayStyle.ImageAndText : ToolStripItemDisplayStyle.Image;
+            _formCtrlCenter.tsButtonSYRETIANews.DisplayStyle = (admin2.ConsoleSettings.CheckboxTab03) ? ToolStripItemDisplayStyle.ImageAndText : ToolStripItemDisplayStyle.Text;
             _formCtrlCenter.tsButtonSYRETIANews.Enabled = !admin2.ConsoleSettings.CheckboxTab03;
-            _formCtrlCenter.tsButtonContact.DisplayStyle = (admin2.ConsoleSettings.CheckboxTab04) ? ToolStripItemDisplayStyle.ImageAndText : ToolStripItemDisplayStyle.Image;
+            _formCtrlCenter.tsButtonContact.DisplayStyle = (admin2.ConsoleSettings.CheckboxTab04) ? ToolStripItemDisplayStyle.ImageAndText : ToolStripItemDisplayStyle.Text;
             _formCtrlCenter.tsButtonContact.Enabled = !admin2.ConsoleSettings.CheckboxTab04;
 
             return admin2;

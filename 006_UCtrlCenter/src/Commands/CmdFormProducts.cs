@@ -55,7 +55,8 @@ namespace UCtrlCenter.Commands
             var topPos = 0;
             foreach (var fileProperty in sortedPackageCollection)
             {
-                var appFileName = fileProperty.Path.Split(Path.DirectorySeparatorChar).Last().Trim();
+                // The server path is a Windows path (C:\SYRETIA FTP Pool\Packages\...), whatever this system's separator.
+                var appFileName = fileProperty.Path.Split('\\').Last().Trim();
                 // Maps the server's local pool folder to its web path; paths outside that prefix
                 // stay unchanged and may not form a valid URI.
                 var downloadDirectory = new Uri(fileProperty.Path.Replace(@"C:\SYRETIA FTP Pool\Packages\", @"http://support.example/UCom/Packages/"));

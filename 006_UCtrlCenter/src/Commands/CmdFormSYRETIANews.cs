@@ -158,7 +158,7 @@ namespace UCtrlCenter.Commands
         /// Expects names like "yyMMdd?v...": six date digits, one separator, then a one-digit day
         /// version. Example: "240315_2.html" gives 2024-03-15 with version 2.
         /// </summary>
-        private static DateTime TryParseDateFromFileName(string filename, out int dayVersion)
+        internal static DateTime TryParseDateFromFileName(string filename, out int dayVersion)
         {
             try
             {

@@ -176,6 +176,8 @@ namespace UCtrlCenter.Commands
                     // empty check below is reached.
                     if (updateControls[i].UpdateVersion.Equals(installedVersion))
                     {
+                        // The user setting 'hide installed updates' leaves these out of the list.
+                        if (UserSettings.HideInstalledUpdates) continue;
                         updateControls[i].InfoText = "\r\nDeze update is al op uw systeem geïnstalleerd ...\r\nEr is geen verdere actie vereist!";
                         updateControls[i].ButtonUpdateVisible = false;
                         updateControls[i].ControlLabelsVisible = false;

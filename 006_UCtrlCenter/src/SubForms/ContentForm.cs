@@ -9,6 +9,9 @@ namespace UCtrlCenter.SubForms
         Contact,
         SYRETIANews,
         Updates,
-        Products
+        Products,
+        // The start that looks for updates (TeldaVel): the updates page. Last, so that the tray's
+        // numbers 1-4 keep their pages.
+        Search
     }
 }

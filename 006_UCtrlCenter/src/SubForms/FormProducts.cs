@@ -28,14 +28,14 @@ namespace UCtrlCenter.SubForms
 
         public FormProducts()
         {
+            // Before the designer code: its layout already raises the size handlers that use it.
+            _cmd = new Commander(this);
             InitializeComponent();
             InitializeForm();
         }
 
         void InitializeForm()
         {
-            _cmd = new Commander(this);
-
             panelPackControls.MouseWheel += new MouseEventHandler(Form_MouseWheel);
             panelBase.MouseWheel += new MouseEventHandler(Form_MouseWheel);
             this.MouseWheel += new MouseEventHandler(Form_MouseWheel);

@@ -41,7 +41,7 @@ namespace UShared.UComService
 
         public Task<byte[]> DownloadAdvertisementsAsync(string user, string password, string connectorId)
         {
-            return Channel.DownloadAdvertisementsAsync(user, password, connectorId);
+            return Task.Run(() => DownloadAdvertisements(user, password, connectorId));
         }
 
         public string DownloadRestrictedPackagesList(string user, string password, string connectorId, string data)
@@ -51,7 +51,7 @@ namespace UShared.UComService
 
         public Task<string> DownloadRestrictedPackagesListAsync(string user, string password, string connectorId, string data)
         {
-            return Channel.DownloadRestrictedPackagesListAsync(user, password, connectorId, data);
+            return Task.Run(() => DownloadRestrictedPackagesList(user, password, connectorId, data));
         }
 
         public string DownloadFullPackagesList(string user, string password, string connectorId, string data)
@@ -61,7 +61,7 @@ namespace UShared.UComService
 
         public Task<string> DownloadFullPackagesListAsync(string user, string password, string connectorId, string data)
         {
-            return Channel.DownloadFullPackagesListAsync(user, password, connectorId, data);
+            return Task.Run(() => DownloadFullPackagesList(user, password, connectorId, data));
         }
 
         public byte[] DownloadSYRETIAAddresses(string user, string password, string connectorId)
@@ -71,7 +71,7 @@ namespace UShared.UComService
 
         public Task<byte[]> DownloadSYRETIAAddressesAsync(string user, string password, string connectorId)
         {
-            return Channel.DownloadSYRETIAAddressesAsync(user, password, connectorId);
+            return Task.Run(() => DownloadSYRETIAAddresses(user, password, connectorId));
         }
 
         public byte[] DownloadSYRETIAContactPage(string user, string password, string connectorId)
@@ -81,7 +81,7 @@ namespace UShared.UComService
 
         public Task<byte[]> DownloadSYRETIAContactPageAsync(string user, string password, string connectorId)
         {
-            return Channel.DownloadSYRETIAContactPageAsync(user, password, connectorId);
+            return Task.Run(() => DownloadSYRETIAContactPage(user, password, connectorId));
         }
 
         public byte[] DownloadLatestApplicationInfo(string user, string password, string connectorId, string data)
@@ -91,7 +91,7 @@ namespace UShared.UComService
 
         public Task<byte[]> DownloadLatestApplicationInfoAsync(string user, string password, string connectorId, string data)
         {
-            return Channel.DownloadLatestApplicationInfoAsync(user, password, connectorId, data);
+            return Task.Run(() => DownloadLatestApplicationInfo(user, password, connectorId, data));
         }
 
         public byte[] DownloadLatestGroupInfo(string user, string password, string connectorId)
@@ -101,7 +101,7 @@ namespace UShared.UComService
 
         public Task<byte[]> DownloadLatestGroupInfoAsync(string user, string password, string connectorId)
         {
-            return Channel.DownloadLatestGroupInfoAsync(user, password, connectorId);
+            return Task.Run(() => DownloadLatestGroupInfo(user, password, connectorId));
         }
 
         public byte[] DownloadNewsDefaultMessage(string user, string password, string connectorId)
@@ -111,7 +111,7 @@ namespace UShared.UComService
 
         public Task<byte[]> DownloadNewsDefaultMessageAsync(string user, string password, string connectorId)
         {
-            return Channel.DownloadNewsDefaultMessageAsync(user, password, connectorId);
+            return Task.Run(() => DownloadNewsDefaultMessage(user, password, connectorId));
         }
 
         public byte[] DownloadNewsMessages(string user, string password, string connectorId)
@@ -121,7 +121,7 @@ namespace UShared.UComService
 
         public Task<byte[]> DownloadNewsMessagesAsync(string user, string password, string connectorId)
         {
-            return Channel.DownloadNewsMessagesAsync(user, password, connectorId);
+            return Task.Run(() => DownloadNewsMessages(user, password, connectorId));
         }
 
         public bool ICC_RegisterWorkstationID(string user, string password, string connectorId, string[] data)
@@ -131,7 +131,7 @@ namespace UShared.UComService
 
         public Task<bool> ICC_RegisterWorkstationIDAsync(string user, string password, string connectorId, string[] data)
         {
-            return Channel.ICC_RegisterWorkstationIDAsync(user, password, connectorId, data);
+            return Task.Run(() => ICC_RegisterWorkstationID(user, password, connectorId, data));
         }
 
         public bool OnlineStatus(string user, string password, string connectorId)
@@ -141,7 +141,7 @@ namespace UShared.UComService
 
         public Task<bool> OnlineStatusAsync(string user, string password, string connectorId)
         {
-            return Channel.OnlineStatusAsync(user, password, connectorId);
+            return Task.Run(() => OnlineStatus(user, password, connectorId));
         }
 
         public bool SqSendMail(string user, string password, string connectorId, string[] data)
@@ -151,7 +151,7 @@ namespace UShared.UComService
 
         public Task<bool> SqSendMailAsync(string user, string password, string connectorId, string[] data)
         {
-            return Channel.SqSendMailAsync(user, password, connectorId, data);
+            return Task.Run(() => SqSendMail(user, password, connectorId, data));
         }
 
         public int SqUploadCredentials(string user, string password, string connectorId, string[] data)
@@ -161,7 +161,7 @@ namespace UShared.UComService
 
         public Task<int> SqUploadCredentialsAsync(string user, string password, string connectorId, string[] data)
         {
-            return Channel.SqUploadCredentialsAsync(user, password, connectorId, data);
+            return Task.Run(() => SqUploadCredentials(user, password, connectorId, data));
         }
 
         public bool SqVerifyLogin(string user, string password, string connectorId, string[] data)
@@ -171,7 +171,7 @@ namespace UShared.UComService
 
         public Task<bool> SqVerifyLoginAsync(string user, string password, string connectorId, string[] data)
         {
-            return Channel.SqVerifyLoginAsync(user, password, connectorId, data);
+            return Task.Run(() => SqVerifyLogin(user, password, connectorId, data));
         }
     }
 }
