@@ -69,7 +69,6 @@ namespace UCtrlCenter
             this.toolStripMain.Padding = new System.Windows.Forms.Padding(6, 4, 6, 4);
             this.toolStripMain.Size = new System.Drawing.Size(632, 31);
             this.toolStripMain.TabIndex = 1;
-            this.toolStripMain.ItemClicked += new System.Windows.Forms.ToolStripItemClickedEventHandler(this.ToolStripMain_ItemClicked);
             // 
             // tsButtonUpdates
             // 
@@ -78,6 +77,7 @@ namespace UCtrlCenter
             this.tsButtonUpdates.Name = "tsButtonUpdates";
             this.tsButtonUpdates.Tag = UCtrlCenter.SubForms.ContentForm.Updates;
             this.tsButtonUpdates.Text = "Software updates";
+            this.tsButtonUpdates.Click += new System.EventHandler(this.ToolbarButton_Click);
             // 
             // tsButtonProducts
             // 
@@ -86,6 +86,7 @@ namespace UCtrlCenter
             this.tsButtonProducts.Name = "tsButtonProducts";
             this.tsButtonProducts.Tag = UCtrlCenter.SubForms.ContentForm.Products;
             this.tsButtonProducts.Text = "Product downloads";
+            this.tsButtonProducts.Click += new System.EventHandler(this.ToolbarButton_Click);
             // 
             // tsButtonSYRETIANews
             // 
@@ -94,6 +95,7 @@ namespace UCtrlCenter
             this.tsButtonSYRETIANews.Name = "tsButtonSYRETIANews";
             this.tsButtonSYRETIANews.Tag = UCtrlCenter.SubForms.ContentForm.SYRETIANews;
             this.tsButtonSYRETIANews.Text = "SYRETIA Nieuws";
+            this.tsButtonSYRETIANews.Click += new System.EventHandler(this.ToolbarButton_Click);
             // 
             // tsButtonContact
             // 
@@ -102,6 +104,7 @@ namespace UCtrlCenter
             this.tsButtonContact.Name = "tsButtonContact";
             this.tsButtonContact.Tag = UCtrlCenter.SubForms.ContentForm.Contact;
             this.tsButtonContact.Text = "Contact";
+            this.tsButtonContact.Click += new System.EventHandler(this.ToolbarButton_Click);
             // 
             // tsButtonAdmin
             // 
@@ -110,6 +113,7 @@ namespace UCtrlCenter
             this.tsButtonAdmin.Name = "tsButtonAdmin";
             this.tsButtonAdmin.Tag = UCtrlCenter.SubForms.ContentForm.AdminSettings;
             this.tsButtonAdmin.Text = "Beheer";
+            this.tsButtonAdmin.Click += new System.EventHandler(this.ToolbarButton_Click);
             // 
             // labelInfoAdminLocked
             // 

@@ -63,9 +63,9 @@ namespace UCtrlCenter
             ControlCenterFormClosed?.Invoke(this, EventArgs.Empty);
         }
 
-        void ToolStripMain_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
+        void ToolbarButton_Click(object sender, EventArgs e)
         {
-            if (!(e.ClickedItem is ToolStripButton button) || !(button.Tag is ContentForm page)) return;
+            if (!(sender is ToolStripButton button) || !(button.Tag is ContentForm page)) return;
 
             _cmd.Mainmenu.SetbuttonColor(button);
             _cmd.Mainmenu.ShowPage(page);

@@ -1,0 +1,81 @@
+using System;
+using System.IO;
+using System.Linq;
+using UControls;
+using UCtrlCenter.SubForms;
+using UShared.Runtime;
+using Xunit;
+
+namespace SYRETIA.Tests
+{
+    /// <summary>
+    /// The updates page with the stand-in's update of the registered suite.
+    /// </summary>
+    public class UpdatesTests
+    {
+        public UpdatesTests()
+        {
+            Suite.Reset();
+            Suite.RegisterSuite();
+            new Downloader().DownloadLatest_Update_ApplicationInfo();
+        }
+
+        private static UpdateInfoControl[] Listed(UCtrlCenter.FormCtrlCenter form)
+        {
+            return Suite.ControlsOf<UpdateInfoControl>(ControlCenterTests.Page(form)).ToArray();
+        }
+
+        [Fact]
+        public void AnUpdateIsDownloadedAndInstalledThenShownAsInstalled()
+        {
+            var releaseNotes = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ReleaseNotes.txt");
+            File.WriteAllText(releaseNotes, "SYRETIA Control Center 1.0.0");
+            var form = ControlCenterTests.Open(ContentForm.Search);
+
+            var update = Listed(form).Single();
+            Assert.Equal("1.0.1", update.UpdateVersion);
+            update.buttonUpdate.PerformClick();
+
+            Assert.True(Suite.Pump(() => update.InfoText.Contains("succesvol verwerkt")), update.InfoText);
+            Assert.Equal("SYRETIA Control Center 1.0.1\r\n", File.ReadAllText(releaseNotes));
+            Assert.True(File.Exists(Path.Combine(UPathInfo.InspectorPath.FullName, Suite.SoftwareId, "Content_" + Suite.SoftwareId + "_v1.0.1.upd")));
+            Assert.True(form.tsButtonProducts.Enabled);
+            Assert.False(File.Exists(Path.Combine(Path.GetTempPath(), "ICCLock.tmp")));
+
+            form.tsButtonUpdates.PerformClick();
+            var installed = Listed(form).Single();
+            Assert.Contains("al op uw systeem geïnstalleerd", installed.InfoText);
+            Assert.False(installed.ButtonUpdateVisible);
+
+            UserSettings.HideInstalledUpdates = true;
+            form.tsButtonUpdates.PerformClick();
+            Assert.Empty(Listed(form));
+            Assert.True(((FormUpdates)ControlCenterTests.Page(form)).LabelInfo.Visible);
+            form.Dispose();
+        }
+
+        [Fact]
+        public void AHiddenUpdateStaysOffTheListUntilTheSettingsRestoreIt()
+        {
+            var form = ControlCenterTests.Open(ContentForm.Updates);
+            var page = (FormUpdates)ControlCenterTests.Page(form);
+
+            page.UpdateInfoControl_HideUpdateClicked(Listed(form).Single(), EventArgs.Empty);
+            Assert.Empty(Listed(form));
+            form.tsButtonUpdates.PerformClick();
+            Assert.Empty(Listed(form));
+
+            using (var dialogs = new DialogAnswerer())
+            {
+                var settings = new USettings.FormSettings(form);
+                settings.Show();
+                Suite.ControlsOf<System.Windows.Forms.TabControl>(settings).Single().SelectedIndex = 1;
+                Suite.ControlsOf<System.Windows.Forms.Button>(settings).Single(b => b.Name == "buttonRestoreUpdates").PerformClick();
+                Assert.Contains(dialogs.Read(), m => m.Contains("hersteld"));
+            }
+            form.tsButtonUpdates.PerformClick();
+            Assert.Single(Listed(form));
+            form.Dispose();
+        }
+    }
+}
