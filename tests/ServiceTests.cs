@@ -51,9 +51,10 @@ namespace SYRETIA.Tests
         {
             Suite.RegisterSuite();
 
-            new Director().Winservice_StartFullApplicationProcessAsync();
+            Suite.WithDirectorStart(() => new Director()).Winservice_StartFullApplicationProcessAsync();
 
             Assert.True(Suite.Pump(() => File.Exists(Path.Combine(UPathInfo.DownloadPath.FullName, Suite.SoftwareId + ".txt"))));
+            Suite.Pump(300);
             foreach (var profile in new[] { "ContactPage.html", "DefaultNewsPage.html", "SYRETIAAddresses.xml", "DistributionGroups.xml" })
                 Assert.True(File.Exists(Path.Combine(UPathInfo.ProfilePath.FullName, profile)), profile);
             Assert.Equal(4, UPathInfo.NewsPath.GetFiles().Length);

@@ -35,6 +35,7 @@ namespace SYRETIA.Tests
         static Suite()
         {
             Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + Port);
+            AppDomain.CurrentDomain.DomainUnload += (sender, e) => StopStandIn();
             AppDomain.CurrentDomain.ProcessExit += (sender, e) => StopStandIn();
             StartStandIn(User, Password);
         }
@@ -83,6 +84,21 @@ namespace SYRETIA.Tests
         internal static void RegisterSuite()
         {
             SYRETIA.Update.Inspector.RegisterApplication(SoftwareId, AppDomain.CurrentDomain.BaseDirectory, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "UpdateReflector.dll"));
+        }
+
+        /// <summary>
+        /// Runs what creates a Director and waits for the downloads that the Director starts (the
+        /// default news page comes last), running the message loop that its continuation is
+        /// posted to; so that no download of it runs into the next test.
+        /// </summary>
+        internal static T WithDirectorStart<T>(Func<T> createsDirector)
+        {
+            var lastDownload = Path.Combine(UPathInfo.ProfilePath.FullName, "DefaultNewsPage.html");
+            File.Delete(lastDownload);
+            var created = createsDirector();
+            Pump(() => File.Exists(lastDownload));
+            Pump(300);
+            return created;
         }
 
         internal static void CopyData(string name, DirectoryInfo target)

@@ -172,7 +172,7 @@ namespace ObmeVex.Commands
 
             for (int i = newsItems.Count - 1; i >= 0; i--)
             {
-                if (!new FileInfo(newsItems[i].FullName.ToLower().Replace(".html", ".grp")).Exists)
+                if (!new FileInfo(newsItems[i].FullName.Replace(".html", ".grp")).Exists)
                 {
                     newsItems[i].Delete();
                     newsItems.Remove(newsItems[i]);

@@ -512,8 +512,8 @@ namespace UShared.Runtime
                         continue;
                     }
 
-                    var filePathToBeDeleted = fileInfo.FullName.ToLower();
-                    var grpPathToBeDeleted = fileInfo.FullName.ToLower().Replace(".html", ".grp");
+                    var filePathToBeDeleted = fileInfo.FullName;
+                    var grpPathToBeDeleted = fileInfo.FullName.Replace(".html", ".grp");
 
                     if (File.Exists(filePathToBeDeleted))
                     {
