@@ -38,6 +38,11 @@ namespace SYRETIA.Tests
             return Application.OpenForms.OfType<T>().Where(f => f.Visible).ToArray();
         }
 
+        private static int AdvertPopups()
+        {
+            return Shown<Form>().Count(f => f.Name == "FormAdvertise");
+        }
+
         [Fact]
         public void TheAdvertsOfTheWorkstationsGroupsAreCollected()
         {
@@ -57,15 +62,15 @@ namespace SYRETIA.Tests
             Advert("A", "1");
 
             Assert.Equal(1, _director.Advertise_PopupSYRETIAAdvertise(true, true));
-            Assert.Single(Shown<Form>().Where(f => f.Name == "FormAdvertise"));
+            Assert.Equal(1, AdvertPopups());
             _director.Advertise_CloseSYRETIAAdvertise();
-            Assert.Empty(Shown<Form>().Where(f => f.Name == "FormAdvertise"));
+            Assert.Equal(0, AdvertPopups());
 
             _director.Advertise_PopupSYRETIAAdvertise(true, true);
-            Assert.Empty(Shown<Form>().Where(f => f.Name == "FormAdvertise"));
+            Assert.Equal(0, AdvertPopups());
 
             Assert.Equal(1, _director.Advertise_PopupSYRETIAAdvertise(false, false));
-            Assert.Single(Shown<Form>().Where(f => f.Name == "FormAdvertise"));
+            Assert.Equal(1, AdvertPopups());
             _director.Advertise_CloseSYRETIAAdvertise();
 
             UserSettings.DontShowAdvertisements = true;
