@@ -1,3 +1,4 @@
+// Part of the stand-in for the vendor's UCom server (see Program.cs and the README).
 using System;
 using System.IO;
 using System.Linq;
@@ -41,12 +42,6 @@ namespace UComStandIn
             _files.Prefixes.Add(string.Format("http://+:{0}/UCom/Packages/", _port));
             _files.Start();
             new Thread(ServeFiles) { IsBackground = true }.Start();
-        }
-
-        public void Stop()
-        {
-            _files.Close();
-            _host.Close();
         }
 
         private void ServeFiles()

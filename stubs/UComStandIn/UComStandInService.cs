@@ -1,3 +1,4 @@
+// Part of the stand-in for the vendor's UCom server (see Program.cs and the README).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
