@@ -51,6 +51,21 @@ namespace SYRETIA.Tests
             Assert.Equal(new[] { "DefaultNewsPage.html", old }, Shown());
         }
 
+        /// <summary>
+        /// The download keeps the news of the workstation's groups only: here the suite is in
+        /// group 2, and the stand-in's 261207_1 is for group 1 alone.
+        /// </summary>
+        [Fact]
+        public void TheNewsDownloadKeepsTheWorkstationsNewsOnly()
+        {
+            File.WriteAllText(Path.Combine(UPathInfo.ProfilePath.FullName, "DistributionGroups.xml"),
+                File.ReadAllText(Path.Combine(Suite.Data.FullName, "DistributionGroups.xml")).Replace("<GroupID>1</GroupID>", "<GroupID>9</GroupID>").Replace("<GroupID>2</GroupID>", "<GroupID>1</GroupID>").Replace("<GroupID>9</GroupID>", "<GroupID>2</GroupID>"));
+
+            Assert.True(new Downloader().DownloadLatestNewsMessages());
+
+            Assert.Equal(new[] { "261211_1.grp", "261211_1.html" }, UPathInfo.NewsPath.GetFiles().Select(f => f.Name).OrderBy(n => n));
+        }
+
         [Fact]
         public void TheDateLabelOfDatedUndatedAndDefaultPages()
         {
