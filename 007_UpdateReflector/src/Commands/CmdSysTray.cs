@@ -38,11 +38,11 @@ namespace UpdateReflector.Commands
       /// </summary>
       internal void CloseTrayApplicationProcess()
       {
-         // Get the active trayapp-process
-         var processes =
-            Process.GetProcesses().Where(x => x.ProcessName.Trim().ToUpper().Equals("OBMEVEX")).ToList();
          try
          {
+            // Get the active trayapp-process
+            var processes =
+               Process.GetProcesses().Where(x => x.ProcessName.Trim().ToUpper().Equals("OBMEVEX")).ToList();
             foreach (var proc in processes)
             {
                proc.Kill();
