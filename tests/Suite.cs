@@ -41,13 +41,13 @@ namespace SYRETIA.Tests
         }
 
         /// <summary>
-        /// Starts the stand-in (UComStandIn.exe) for the given service account and waits until it
-        /// answers.
+        /// Starts the stand-in (UComStandIn.exe) for the given service account and data folder
+        /// (the shipped one unless given) and waits until it answers.
         /// </summary>
-        internal static void StartStandIn(string user, string password)
+        internal static void StartStandIn(string user, string password, DirectoryInfo data = null)
         {
             StopStandIn();
-            var arguments = string.Join(" ", new[] { Port.ToString(), Data.FullName, State.FullName, user, password }.Select(a => "\"" + a + "\""));
+            var arguments = string.Join(" ", new[] { Port.ToString(), (data ?? Data).FullName, State.FullName, user, password }.Select(a => "\"" + a + "\""));
             _server = Process.Start(new ProcessStartInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "UComStandIn.exe"), arguments) { UseShellExecute = false, RedirectStandardOutput = true });
             _server.StandardOutput.ReadLine();
         }

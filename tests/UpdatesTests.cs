@@ -55,6 +55,36 @@ namespace SYRETIA.Tests
         }
 
         [Fact]
+        public void AFailedDownloadLeavesTheRowAndTheToolbarReadyForAnotherTry()
+        {
+            // The stand-in serves a copy of its data without the package
+            var data = new DirectoryInfo(Suite.State.FullName + ".Data");
+            foreach (var file in Suite.Data.GetFiles("*", SearchOption.AllDirectories))
+            {
+                var target = new FileInfo(data.FullName + file.FullName.Substring(Suite.Data.FullName.Length));
+                target.Directory.Create();
+                file.CopyTo(target.FullName, true);
+            }
+            var package = data.GetFiles("Package_" + Suite.SoftwareId + "_v1.0.1.zip", SearchOption.AllDirectories).Single();
+            package.MoveTo(package.FullName + ".away");
+            Suite.StartStandIn(Suite.User, Suite.Password, data);
+            var form = ControlCenterTests.Open(ContentForm.Updates);
+
+            var update = Listed(form).Single();
+            update.buttonUpdate.PerformClick();
+            Assert.True(Suite.Pump(() => update.buttonUpdate.Text == "Update"), update.buttonUpdate.Text);
+            Assert.True(form.tsButtonProducts.Enabled);
+            Assert.False(File.Exists(Path.Combine(Path.GetTempPath(), "ICCLock.tmp")));
+
+            package.MoveTo(package.FullName.Replace(".away", ""));
+            update.buttonUpdate.PerformClick();
+            Assert.Equal("Annuleren", update.buttonUpdate.Text);
+            Assert.True(Suite.Pump(() => update.InfoText.Contains("succesvol verwerkt")), update.InfoText);
+            form.Dispose();
+            Suite.StopStandIn();
+        }
+
+        [Fact]
         public void AHiddenUpdateStaysOffTheListUntilTheSettingsRestoreIt()
         {
             var form = ControlCenterTests.Open(ContentForm.Updates);

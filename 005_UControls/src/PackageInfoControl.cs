@@ -241,6 +241,7 @@ namespace UControls
             {
                 panelProgress.Visible = true;
                 buttonCancel.Visible = true;
+                buttonOpenFolder.Visible = false;
 
                 _downloader = new PackageDownloader(this);
                 _downloader.DownloadFinished += DownloadFinished;
@@ -288,7 +289,7 @@ namespace UControls
             DownloadStarted?.Invoke(this, EventArgs.Empty);
         }
 
-        private void OnDownloadStopped()
+        internal void OnDownloadStopped()
         {
             DownloadStopped?.Invoke(this, EventArgs.Empty);
         }

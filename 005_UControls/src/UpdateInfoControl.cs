@@ -538,7 +538,7 @@ namespace UControls
       buttonUpdate_Click(buttonUpdate, null);
     }
 
-    private void OnDownloadCompleted()
+    internal void OnDownloadCompleted()
     {
       if (DownloadCompleted != null)
       {

@@ -46,6 +46,7 @@ namespace UControls.Runtime
           this._packageInfoControl.ProgressPercentage = 0;
           this._packageInfoControl.labelRelease.Text = "De download is mislukt!";
           this._packageInfoControl.buttonCancel.Visible = false;
+          this._packageInfoControl.OnDownloadStopped();
         }
       }
       this._webClient.Dispose();
@@ -71,6 +72,7 @@ namespace UControls.Runtime
         this._packageInfoControl.buttonOpenFolder.Visible = false;
         this._packageInfoControl.ProgressPercentage = 0;
         this._packageInfoControl.panelProgress.Visible = false;
+        this._packageInfoControl.OnDownloadStopped();
       }
     }
 

@@ -50,6 +50,7 @@ namespace UControls.Runtime
           this._updateInfoControl.buttonUpdate.Tag = (object) "UPDATE";
           this._updateInfoControl.buttonUpdate.Enabled = true;
           this._updateInfoControl.ProgressPercentage = -1;
+          this._updateInfoControl.OnDownloadCompleted();
         }
       }
     }
@@ -77,10 +78,11 @@ namespace UControls.Runtime
         this._updateInfoControl.AnalizeInfoFile();
         this._updateInfoControl.LabelProgress.Width = 0;
         this._updateInfoControl.labelPerc.Text = "De download is mislukt!";
-        this._updateInfoControl.buttonUpdate.Text = "Start Download";
-        this._updateInfoControl.buttonUpdate.Tag = (object) "START";
+        this._updateInfoControl.buttonUpdate.Text = "Update";
+        this._updateInfoControl.buttonUpdate.Tag = (object) "UPDATE";
         this._updateInfoControl.buttonUpdate.Enabled = true;
         this._updateInfoControl.ProgressPercentage = -1;
+        this._updateInfoControl.OnDownloadCompleted();
       }
     }
 
