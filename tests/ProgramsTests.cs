@@ -58,25 +58,15 @@ namespace SYRETIA.Tests
             Assert.Equal(new[] { "261210_1.dnws" }, UPathInfo.DailyPath.GetFiles("*.dnws").Select(f => f.Name));
         }
 
-        /// <summary>
-        /// Starts ObmeVex.exe as Windows' autorun does. It does not reach the stand-in, so that the
-        /// end of the test cannot break off one of its calls there.
-        /// </summary>
-        private static Process StartTrayWithWindows()
-        {
-            var start = new ProcessStartInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ObmeVex.exe"), "/s:True") { UseShellExecute = false };
-            start.EnvironmentVariables.Remove("http_proxy");
-            return Process.Start(start);
-        }
-
         [Fact]
         public void TheTrayStartedWithWindowsEndsAtOnceWhenItsAutorunIsOff()
         {
             UserSettings.TrayAutorun = false;
-            Assert.True(StartTrayWithWindows().WaitForExit(20000));
+            var tray = Process.Start(new ProcessStartInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ObmeVex.exe"), "/s:True") { UseShellExecute = false });
+            Assert.True(tray.WaitForExit(20000));
 
             UserSettings.TrayAutorun = true;
-            var tray = StartTrayWithWindows();
+            tray = Process.Start(new ProcessStartInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ObmeVex.exe"), "/s:True") { UseShellExecute = false });
             Assert.False(tray.WaitForExit(5000));
             tray.Kill();
         }
