@@ -68,20 +68,26 @@ namespace SYRETIA.Tests
             var package = data.GetFiles("Package_" + Suite.SoftwareId + "_v1.0.1.zip", SearchOption.AllDirectories).Single();
             package.MoveTo(package.FullName + ".away");
             Suite.StartStandIn(Suite.User, Suite.Password, data);
-            var form = ControlCenterTests.Open(ContentForm.Updates);
+            try
+            {
+                var form = ControlCenterTests.Open(ContentForm.Updates);
 
-            var update = Listed(form).Single();
-            update.buttonUpdate.PerformClick();
-            Assert.True(Suite.Pump(() => update.buttonUpdate.Text == "Update"), update.buttonUpdate.Text);
-            Assert.True(form.tsButtonProducts.Enabled);
-            Assert.False(File.Exists(Path.Combine(Path.GetTempPath(), "ICCLock.tmp")));
+                var update = Listed(form).Single();
+                update.buttonUpdate.PerformClick();
+                Assert.True(Suite.Pump(() => update.buttonUpdate.Text == "Update"), update.buttonUpdate.Text);
+                Assert.True(form.tsButtonProducts.Enabled);
+                Assert.False(File.Exists(Path.Combine(Path.GetTempPath(), "ICCLock.tmp")));
 
-            package.MoveTo(package.FullName.Replace(".away", ""));
-            update.buttonUpdate.PerformClick();
-            Assert.Equal("Annuleren", update.buttonUpdate.Text);
-            Assert.True(Suite.Pump(() => update.InfoText.Contains("succesvol verwerkt")), update.InfoText);
-            form.Dispose();
-            Suite.StopStandIn();
+                package.MoveTo(package.FullName.Replace(".away", ""));
+                update.buttonUpdate.PerformClick();
+                Assert.Equal("Annuleren", update.buttonUpdate.Text);
+                Assert.True(Suite.Pump(() => update.InfoText.Contains("succesvol verwerkt")), update.InfoText);
+                form.Dispose();
+            }
+            finally
+            {
+                Suite.StartStandIn(Suite.User, Suite.Password);
+            }
         }
 
         [Fact]
