@@ -101,5 +101,28 @@ namespace SYRETIA.Tests
             Assert.Empty(Shown<FormPopupMsg>());
             controlCenter.Dispose();
         }
+
+        /// <summary>
+        /// The popup compares versions part by part: 1.1.0 is newer than 1.0.10, which is newer
+        /// than 1.0.9.
+        /// </summary>
+        [Fact]
+        public void TheNewUpdatePopupComparesVersionsPartByPart()
+        {
+            _director.Webservice_UpdateLatestUpdateInfoFiles();
+            var infoFile = Path.Combine(UPathInfo.DownloadPath.FullName, Suite.SoftwareId + ".txt");
+            var info = File.ReadAllText(infoFile);
+            var installed = Directory.CreateDirectory(Path.Combine(UPathInfo.InspectorPath.FullName, Suite.SoftwareId));
+
+            foreach (var version in new[] { "1.0.9", "1.0.10" })
+                File.Create(Path.Combine(installed.FullName, "Content_" + Suite.SoftwareId + "_v" + version + ".upd")).Close();
+            File.WriteAllText(infoFile, info.Replace("1.0.1", "1.0.10"));
+            _director.Messenger_ShowPopupNewUpdateAvailable();
+            Assert.Empty(Shown<FormPopupMsg>());
+
+            File.WriteAllText(infoFile, info.Replace("1.0.1", "1.1.0"));
+            _director.Messenger_ShowPopupNewUpdateAvailable();
+            Assert.Single(Shown<FormPopupMsg>());
+        }
     }
 }

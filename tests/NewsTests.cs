@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.IO.Compression;
 using System.Linq;
 using UCtrlCenter.Commands;
 using UCtrlCenter.SubForms;
@@ -64,6 +65,31 @@ namespace SYRETIA.Tests
             Assert.True(new Downloader().DownloadLatestNewsMessages());
 
             Assert.Equal(new[] { "261211_1.grp", "261211_1.html" }, UPathInfo.NewsPath.GetFiles().Select(f => f.Name).OrderBy(n => n));
+        }
+
+        /// <summary>
+        /// A news archive may hold a folder (the page's images): it is unpacked with it, again at
+        /// the next download.
+        /// </summary>
+        [Fact]
+        public void ANewsArchiveWithAFolderIsUnpacked()
+        {
+            var news = UPathInfo.NewsPath.FullName;
+            for (var download = 0; download < 2; download++)
+            {
+                using (var archive = ZipFile.Open(Path.Combine(news, "NewsMsg.zip"), ZipArchiveMode.Create))
+                {
+                    archive.CreateEntry("261211_1_bestanden/");
+                    using (var writer = new StreamWriter(archive.CreateEntry("261211_1_bestanden/logo.png").Open())) writer.Write("png");
+                    using (var writer = new StreamWriter(archive.CreateEntry("261211_1.html").Open())) writer.Write("<img src=\"261211_1_bestanden/logo.png\">");
+                }
+                var existing = Directory.GetFiles(news, "*.html").ToList();
+
+                new GeneralCommands().DecompressFilesToDirectory(existing, news, "NewsMsg.zip");
+
+                Assert.Equal("png", File.ReadAllText(Path.Combine(news, "261211_1_bestanden", "logo.png")));
+                Assert.Equal(new[] { "261211_1.html" }, UPathInfo.NewsPath.GetFiles().Select(f => f.Name));
+            }
         }
 
         [Fact]

@@ -88,6 +88,36 @@ namespace SYRETIA.Tests
             Assert.Equal(Suite.SoftwareId, registered.SoftwareID);
             Assert.Equal("UpdateReflector.dll", Path.GetFileName(registered.Executable));
             Assert.Equal(new[] { Suite.SoftwareId }, UPathInfo.InspectorPath.GetDirectories().Select(d => d.Name));
+
+            // A manifest that cannot be read is left as it is, with the folders of its applications.
+            var manifest = Path.Combine(UPathInfo.InspectorPath.FullName, "SYRETIARegisteredApps.xml");
+            File.WriteAllText(manifest, "<SYRETIARegisteredApps><AppInfo>");
+            Directory.CreateDirectory(Path.Combine(UPathInfo.InspectorPath.FullName, "SYRETIA.OTHER.APP"));
+            Suite.RegisterSuite();
+            Assert.Equal("<SYRETIARegisteredApps><AppInfo>", File.ReadAllText(manifest));
+            Assert.True(Directory.Exists(Path.Combine(UPathInfo.InspectorPath.FullName, "SYRETIA.OTHER.APP")));
+        }
+
+        /// <summary>
+        /// The tray clears the read-only flag of the files and folders in its shared folder, at
+        /// every depth.
+        /// </summary>
+        [Fact]
+        public void TheTrayClearsTheReadOnlyFlagsInItsSharedFolder()
+        {
+            var shared = Directory.CreateDirectory(Path.Combine(Suite.State.FullName, "AlmeDex"));
+            var leaf = shared.CreateSubdirectory("Data").CreateSubdirectory("Leeg");
+            var file = new FileInfo(Path.Combine(leaf.Parent.FullName, "Data.dat"));
+            File.WriteAllText(file.FullName, "");
+            foreach (var item in new FileSystemInfo[] { file, leaf, leaf.Parent }) item.Attributes |= FileAttributes.ReadOnly;
+
+            new ObmeVex.Commands.CmdGeneral(null).RemoveReadOnlyAttribute(shared.FullName);
+
+            foreach (var item in new FileSystemInfo[] { file, leaf, leaf.Parent })
+            {
+                item.Refresh();
+                Assert.False(item.Attributes.HasFlag(FileAttributes.ReadOnly), item.FullName);
+            }
         }
 
         [Fact]
@@ -106,21 +136,25 @@ namespace SYRETIA.Tests
 
         /// <summary>
         /// At its start the timer service installs the updates that were unpacked but not yet
-        /// put in place.
+        /// put in place: the newest, 1.0.10 rather than 1.0.9.
         /// </summary>
         [Fact]
         public void TheTimerServiceInstallsPendingUpdatesAtItsStart()
         {
             var workingFolder = Directory.CreateDirectory(Path.Combine(UPathInfo.InspectorPath.FullName, Suite.SoftwareId));
             var unpacked = Directory.CreateDirectory(Path.Combine(workingFolder.FullName, "[ APPLICATIE ROOT FOLDER ]"));
-            File.WriteAllText(Path.Combine(unpacked.FullName, "Pending.txt"), "1.0.2");
             var destination = Path.Combine(Suite.State.FullName, "Pending.txt");
-            using (var upd = File.Create(Path.Combine(workingFolder.FullName, "Content_" + Suite.SoftwareId + "_v1.0.2.upd")))
-                new BinaryFormatter().Serialize(upd, new List<UpdateFile> { new UpdateFile { Source = new FileInfo(Path.Combine(unpacked.FullName, "Pending.txt")), Destination = new FileInfo(destination) } });
+            foreach (var version in new[] { "1.0.9", "1.0.10" })
+            {
+                var source = Path.Combine(version == "1.0.9" ? Suite.State.FullName : unpacked.FullName, "Pending." + version);
+                File.WriteAllText(source, version);
+                using (var upd = File.Create(Path.Combine(workingFolder.FullName, "Content_" + Suite.SoftwareId + "_v" + version + ".upd")))
+                    new BinaryFormatter().Serialize(upd, new List<UpdateFile> { new UpdateFile { Source = new FileInfo(source), Destination = new FileInfo(destination) } });
+            }
 
             Suite.WithDirectorStart(() => new Director()).Updates_InstallAllFromInspectorFolder();
 
-            Assert.Equal("1.0.2", File.ReadAllText(destination));
+            Assert.Equal("1.0.10", File.ReadAllText(destination));
             Assert.Empty(workingFolder.GetDirectories());
         }
 

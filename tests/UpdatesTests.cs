@@ -1,8 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using UControls;
 using UCtrlCenter.SubForms;
+using UShared.Objects;
 using UShared.Runtime;
 using Xunit;
 
@@ -88,6 +91,42 @@ namespace SYRETIA.Tests
             {
                 Suite.StartStandIn(Suite.User, Suite.Password);
             }
+        }
+
+        [Fact]
+        public void AnUpdateThatTheFileReplacerCannotPutInPlaceIsReportedAsAProblem()
+        {
+            // The suite registered in a folder that cannot be made: a file stands in its path
+            var blocker = Path.Combine(Suite.State.FullName, "blocker");
+            File.WriteAllText(blocker, "");
+            new GeneralCommands().UpdateInspectorApplicationList(new List<AppInfo> { new AppInfo { SoftwareID = Suite.SoftwareId, ApplicationRootPath = Path.Combine(blocker, "app"), Executable = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "UpdateReflector.dll") } });
+            var form = ControlCenterTests.Open(ContentForm.Updates);
+
+            var update = Listed(form).Single();
+            update.buttonUpdate.PerformClick();
+            Assert.True(Suite.Pump(() => update.InfoText.Contains("probleem met de installatie")), update.InfoText);
+            form.Dispose();
+        }
+
+        /// <summary>
+        /// Versions are compared part by part (1.0.10 is newer than 1.0.9), and a section that the
+        /// info file lacks reads as empty.
+        /// </summary>
+        [Fact]
+        public void InstalledVersionsCountAsNumbersAndAMissingSectionAsEmpty()
+        {
+            var infoFile = Path.Combine(UPathInfo.DownloadPath.FullName, Suite.SoftwareId + ".txt");
+            File.WriteAllText(infoFile, Regex.Replace(File.ReadAllText(infoFile).Replace("1.0.1", "1.0.10"), @"\[UPDATETYPE\]\s*Onderhoudsupdate\s*", ""));
+            var installed = Directory.CreateDirectory(Path.Combine(UPathInfo.InspectorPath.FullName, Suite.SoftwareId));
+            foreach (var version in new[] { "1.0.9", "1.0.10" })
+                File.Create(Path.Combine(installed.FullName, "Content_" + Suite.SoftwareId + "_v" + version + ".upd")).Close();
+            var form = ControlCenterTests.Open(ContentForm.Updates);
+
+            var update = Listed(form).Single();
+            Assert.Equal("", update.UpdateType);
+            Assert.Contains("al op uw systeem geïnstalleerd", update.InfoText);
+            Assert.False(new ManifestComparer().CheckIfUpdateNecessary(installed.FullName, update));
+            form.Dispose();
         }
 
         [Fact]

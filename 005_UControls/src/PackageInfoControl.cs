@@ -155,7 +155,7 @@ namespace UControls
         {
             var pathFileExplorer = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Windows), "explorer.exe");
             // Explorer opens with the saved file already selected.
-            var arguments = string.Format("{0} /e, /select, \"{1}\"", pathFileExplorer, _localFileName);
+            var arguments = string.Format("/e, /select, \"{0}\"", _localFileName);
             Process.Start(new ProcessStartInfo
             {
                 FileName = pathFileExplorer,
@@ -168,17 +168,19 @@ namespace UControls
 
         /// <summary>
         /// Runs on a separate thread after a 2-second wait, so the cancelled download can first let
-        /// go of the file; any failure to delete is swallowed and the partial file stays.
+        /// go of the file; any failure to delete is swallowed and the partial file stays. The file
+        /// is the one of this download, whatever download starts during the wait.
         /// </summary>
         private void DeletePartialLocalFile()
         {
+            var localFileName = _localFileName;
             new Thread(() =>
             {
                 Thread.Sleep(2000);
                 try
                 {
-                    if (File.Exists(_localFileName))
-                        File.Delete(_localFileName);
+                    if (File.Exists(localFileName))
+                        File.Delete(localFileName);
                 }
                 catch
                 {
@@ -221,7 +223,7 @@ namespace UControls
             var downloadFilename = linkLabel.Links[0].LinkData.ToString();
 
             // File lokale locatie
-            var saveDialog = new SaveFileDialog();
+            using var saveDialog = new SaveFileDialog();
             saveDialog.FileName = linkLabel.Text;
 
             // Cancelling the dialog still raises DownloadStopped, so the host gets a stop report
@@ -253,8 +255,11 @@ namespace UControls
             {
                 // If the downloader's constructor threw, _downloader is still null or left over
                 // from an earlier download.
-                _downloader.CancelDownload();
+                _downloader?.CancelDownload();
                 labelProgress.Width = 0;
+                labelRelease.Text = @"De download is mislukt!";
+                buttonCancel.Visible = false;
+                panelProgress.Visible = false;
                 DeletePartialLocalFile();
                 OnDownloadStopped();
             }

@@ -330,14 +330,14 @@ namespace UControls
     private void buttonReadMore_Click(object sender, EventArgs e)
     {
       var currentScreen = Screen.FromControl(this);
-      var infoForm = new FormReadMe();
+      using var infoForm = new FormReadMe();
       infoForm.Width = currentScreen.WorkingArea.Height / 4;
       infoForm.Height = currentScreen.WorkingArea.Height / 4;
       infoForm.Top = currentScreen.Bounds.Y + 30;
       infoForm.Left = currentScreen.Bounds.X + 30;
       infoForm.Text = string.Format("Overzicht & Informatie '{0}'", _title);
 
-      if (_readMoreText.Contains(@"\rtf1\"))
+      if (_readMoreText != null && _readMoreText.Contains(@"\rtf1\"))
       {
         infoForm.rTextBoxReadMore.Rtf = _readMoreText;
       }
@@ -393,7 +393,8 @@ namespace UControls
       DateTime dt;
       try
       {
-        DateTime.TryParse(_releaseDate, new CultureInfo("nl-NL"), DateTimeStyles.None, out dt);
+        if (!DateTime.TryParse(_releaseDate, new CultureInfo("nl-NL"), DateTimeStyles.None, out dt))
+          dt = DateTime.Today.Date;
       }
       catch
       {
@@ -575,8 +576,8 @@ namespace UControls
 
     private void ProgressStrip_Draw()
     {
-      var proccentWidth = ProgressStrip.Width / 99;
-      LabelProgress.Width = _progressPercentage * proccentWidth;
+      var proccentWidth = ProgressStrip.Width / 100.0;
+      LabelProgress.Width = (int)(_progressPercentage * proccentWidth);
     }
 
     private void ReadInfoFile(string stringInfofileContent)
@@ -595,7 +596,12 @@ namespace UControls
     private string ReadSectionFromInfoFile(string stringInfofileContent, string section)
     {
       var sInfoSectionH = string.Format("[{0}]", section.Trim().ToUpper());
-      var sInfoSectionI = stringInfofileContent.IndexOf(sInfoSectionH, StringComparison.Ordinal) + sInfoSectionH.Length;
+      var sInfoSectionI = stringInfofileContent.IndexOf(sInfoSectionH, StringComparison.Ordinal);
+      if (sInfoSectionI < 0)
+      {
+        return string.Empty;
+      }
+      sInfoSectionI += sInfoSectionH.Length;
       int nextIndexOfStartChar = -1;
       if (!sInfoSectionH.Equals("[READMORE]"))
       {

@@ -138,7 +138,7 @@ namespace ObmeVex.Commands
                 {
                     try
                     {
-                        directory.Attributes = directory.Attributes & ~(FileAttributes.ReadOnly);
+                        dir.Attributes = dir.Attributes & ~(FileAttributes.ReadOnly);
                     }
                     catch
                     {

@@ -139,13 +139,11 @@ namespace SYRETIA.Runtime
 
                 if (!CheckFolderHasModifyAndWritePermission(directory, WellKnownSidType.WorldSid))
                 {
+                    // Everyone (guests included) may read; writing is for the signed-in users below
                     securityIdentifier = new SecurityIdentifier(WellKnownSidType.WorldSid, null);
                     rights.AddAccessRule(new FileSystemAccessRule(securityIdentifier,
-                        FileSystemRights.ReadData | FileSystemRights.WriteData |
-                        FileSystemRights.AppendData | FileSystemRights.ReadExtendedAttributes |
-                        FileSystemRights.WriteExtendedAttributes | FileSystemRights.ExecuteFile |
-                        FileSystemRights.ReadAttributes |
-                        FileSystemRights.WriteAttributes | FileSystemRights.Delete | FileSystemRights.ReadPermissions |
+                        FileSystemRights.ReadData | FileSystemRights.ReadExtendedAttributes |
+                        FileSystemRights.ExecuteFile | FileSystemRights.ReadAttributes | FileSystemRights.ReadPermissions |
                         FileSystemRights.Synchronize, InheritanceFlags.ContainerInherit | InheritanceFlags.ObjectInherit,
                         PropagationFlags.None,
                         AccessControlType.Allow));

@@ -14,12 +14,12 @@ namespace SYRETIA.Runtime
             const string logdir = @"d:\";
             var date = DateTime.Now.ToString("yyyy_MM_dd");
             var fileName = string.Format("{0}LogData_{1}.log", logdir, date);
-            if (!File.Exists(fileName))
-                File.Create(fileName).Close();
-
             StreamWriter sw = null;
             try
             {
+                if (!File.Exists(fileName))
+                    File.Create(fileName).Close();
+
                 using (sw = File.AppendText(fileName))
                 {
                     if (logText.Contains("<<<"))

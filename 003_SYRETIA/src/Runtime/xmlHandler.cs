@@ -112,8 +112,8 @@ namespace SYRETIA.Runtime
 
                     //Check nevertheless if the executable matches the software id - This should happen if the executable is replaced with another release artifact
                     if (executableToFind.Exists &&
-                        !FileVersionInfo.GetVersionInfo(executableToFind.FullName).ProductName.Trim().ToUpper()
-                            .Equals(application.SoftwareID.Trim().ToUpper()))
+                        !string.Equals(FileVersionInfo.GetVersionInfo(executableToFind.FullName).ProductName?.Trim().ToUpper(),
+                            application.SoftwareID.Trim().ToUpper()))
                     {
                         isValid = false;
                     }
@@ -163,7 +163,8 @@ namespace SYRETIA.Runtime
             }
             catch
             {
-                return new List<AppInfo>();
+                // Unreadable: null leaves the manifest and the folders of the applications in it as they are
+                return null;
             }
         }
 

@@ -57,7 +57,7 @@ namespace UControls.Runtime
       this._stopwatch.Reset();
       if (e.Cancelled)
         this._webClient.Dispose();
-      else if (this._packageInfoControl.ProgressPercentage >= 100)
+      else if (e.Error == null)
       {
         Application.DoEvents();
         Thread.Sleep(200);

@@ -66,7 +66,7 @@ namespace UControls.Runtime
         this._updateInfoControl.buttonUpdate.Tag = (object) "UPDATE";
         this._updateInfoControl.ProgressPercentage = -1;
       }
-      else if (this._updateInfoControl.ProgressPercentage >= 100)
+      else if (e.Error == null)
       {
         Application.DoEvents();
         Thread.Sleep(200);

@@ -106,32 +106,37 @@ namespace UCtrlCenter.Commands
             // process. So the deny rule has to be removed before the file can be opened.
             FileSystem_LockFolder_RemoveSecurity(UPathInfo.PackagesPath.FullName);
 
-            if (!File.Exists(pathName))
-            { return null;  }
-
             Administrator retVal;
 
-            using (var inputStream = File.Open(pathName, FileMode.Open))
+            try
             {
-                IFormatter binaryFormatter = new BinaryFormatter();
-                // The binder limits which types the stream may instantiate (see
-                // AdministratorBinder). A stream naming any other type raises
-                // SerializationException, which is caught below and yields null.
-                binaryFormatter.Binder = new AdministratorBinder();
+                if (!File.Exists(pathName))
+                { return null;  }
 
-                try
+                using (var inputStream = File.Open(pathName, FileMode.Open))
                 {
-                    // The "as" cast gives null rather than throwing when the root object is of an
-                    // allowed type but is not an Administrator.
-                    retVal = binaryFormatter.Deserialize(inputStream) as Administrator;
-                }
-                catch
-                { return null; }
-            }
+                    IFormatter binaryFormatter = new BinaryFormatter();
+                    // The binder limits which types the stream may instantiate (see
+                    // AdministratorBinder). A stream naming any other type raises
+                    // SerializationException, which is caught below and yields null.
+                    binaryFormatter.Binder = new AdministratorBinder();
 
-            // The lock is restored only after the file stream has been disposed by the using
-            // block.
-            FileSystem_LockFolder_AddSecurity(UPathInfo.PackagesPath.FullName);
+                    try
+                    {
+                        // The "as" cast gives null rather than throwing when the root object is of an
+                        // allowed type but is not an Administrator.
+                        retVal = binaryFormatter.Deserialize(inputStream) as Administrator;
+                    }
+                    catch
+                    { return null; }
+                }
+            }
+            finally
+            {
+                // The lock is restored on every path, after the file stream has been disposed by
+                // the using block.
+                FileSystem_LockFolder_AddSecurity(UPathInfo.PackagesPath.FullName);
+            }
             return retVal;
         }
 
@@ -147,19 +152,24 @@ namespace UCtrlCenter.Commands
             // everyone would throw.
             FileSystem_LockFolder_RemoveSecurity(UPathInfo.PackagesPath.FullName);
 
-            // File.Create truncates any existing file, so a serialization failure below can leave
-            // an empty or partial settings file.
-            using (var outputStream = File.Create(Path.Combine(UPathInfo.PackagesPath.FullName, "Packages.inf")))
+            try
             {
-                IFormatter binaryFormatter = new BinaryFormatter();
+                // File.Create truncates any existing file, so a serialization failure below can leave
+                // an empty or partial settings file.
+                using (var outputStream = File.Create(Path.Combine(UPathInfo.PackagesPath.FullName, "Packages.inf")))
+                {
+                    IFormatter binaryFormatter = new BinaryFormatter();
 
-                try { binaryFormatter.Serialize(outputStream, admin); }
-                catch (SerializationException) { }
+                    try { binaryFormatter.Serialize(outputStream, admin); }
+                    catch (SerializationException) { }
+                }
             }
-
-            // The deny rule is re-applied after the stream is closed, so the file is not in use
-            // when permissions change.
-            FileSystem_LockFolder_AddSecurity(UPathInfo.PackagesPath.FullName);
+            finally
+            {
+                // The deny rule is re-applied on every path, after the stream is closed, so the
+                // file is not in use when permissions change.
+                FileSystem_LockFolder_AddSecurity(UPathInfo.PackagesPath.FullName);
+            }
         }
 
         /// <summary>
@@ -266,9 +276,8 @@ namespace UCtrlCenter.Commands
             Administrator admin = new Administrator();
             admin.Credentials.Token = "-1";
             admin.Credentials.UserID = "-1";
-            // Values are trimmed here, whereas Credentials_SQLSaveCredentials sends them
-            // untrimmed. Leading or trailing spaces typed at registration therefore will not match
-            // at login.
+            // Values are trimmed here; SQLCommands trims them again before sending, as it does the
+            // values registered by Credentials_SQLSaveCredentials.
             admin.Credentials.CompanyID = _formAdminSettings.textBoxCompanyID2.Text.Trim();
             admin.Credentials.EmailAddress = _formAdminSettings.textBoxLoginName2.Text.Trim();
             admin.Credentials.LoginName = _formAdminSettings.textBoxLoginName2.Text.Trim();
@@ -308,8 +317,8 @@ namespace UCtrlCenter.Commands
             // "False" used when verifying.
             admin.Credentials.Token = "";
             admin.Credentials.UserID = "";
-            // The IsNullOrEmpty checks only turn a null Text into an empty string. Non-empty text
-            // is sent exactly as typed, including spaces.
+            // The IsNullOrEmpty checks only turn a null Text into an empty string. SQLCommands trims
+            // non-empty text before sending it.
             admin.Credentials.CompanyID = (!string.IsNullOrEmpty(_formAdminSettings.textBoxCompanyID.Text)) ? _formAdminSettings.textBoxCompanyID.Text : "";
             admin.Credentials.EmailAddress = (!string.IsNullOrEmpty(_formAdminSettings.textBoxEmailAddress.Text)) ? _formAdminSettings.textBoxEmailAddress.Text : "";
             admin.Credentials.LoginName = (!string.IsNullOrEmpty(_formAdminSettings.textBoxLoginName.Text)) ? _formAdminSettings.textBoxLoginName.Text : "";
@@ -408,8 +417,8 @@ namespace UCtrlCenter.Commands
                 try
                 {
                     // A hard cast, unlike the "as" in AdminConsoleSettings_Load. An allowed root
-                    // of another type throws InvalidCastException, and that exception is not
-                    // caught here.
+                    // of another type throws InvalidCastException, which is caught below like a
+                    // field that does not decrypt.
                     var admin = (Administrator)binaryFormatter.Deserialize(inputStream);
 
                     if (admin == null)
@@ -432,7 +441,8 @@ namespace UCtrlCenter.Commands
                     _formAdminSettings.checkBoxActivate.Checked                     = admin.ConsoleSettings.CheckboxActivate;
                     _formAdminSettings.textBoxServerPath.Text                       = admin.ConsoleSettings.TextboxServerPath;
                 }
-                catch (SerializationException) { }
+                catch (Exception)
+                { MessageBox.Show("Het gekozen bestand is geen geldig ICC Admin sjabloon!", "Administrator template", MessageBoxButtons.OK, MessageBoxIcon.Information); }
             }
         }
 
@@ -505,7 +515,7 @@ namespace UCtrlCenter.Commands
         /// <summary>
         /// Turns the lock on. Creating the folder is what marks the workstation as locked (see
         /// InitializeLoginForm), and the deny rule is added after it exists. Any exception is
-        /// swallowed, which leaves the form controls unchanged.
+        /// shown to the user and leaves the form controls unchanged.
         /// </summary>
         internal void FileSystem_LockFolder_Create()
         {
@@ -521,7 +531,8 @@ namespace UCtrlCenter.Commands
                 _formAdminSettings.buttonUnlock.BackColor = Color.FromArgb(255,220,220);
                 SetTabPages_Controls_State(false);
             }
-            catch { }
+            catch (Exception ex)
+            { MessageBox.Show("Er is een onbekend probleem met het activeren van de instellingen!\r\n\r\nOorzaak: " + ex.Message, "SYRETIA Control Center", MessageBoxButtons.OK, MessageBoxIcon.Information); }
         }
 
         /// <summary>

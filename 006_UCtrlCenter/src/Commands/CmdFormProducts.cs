@@ -159,9 +159,9 @@ namespace UCtrlCenter.Commands
             {
                 _productsSubForm.splitContainerBase.Visible = false;
                 _productsSubForm.pictureBoxWait.Visible = false;
-                // A null collection means the download failed, unlike an empty one, which means no
-                // packages.
-                if (packageCollection == null) _productsSubForm.LabelInfo.Text = @"De SYRETIA applicatieserver is momenteel niet bereikbaar ...";
+                // A null collection or a failed task means the download failed, unlike an empty
+                // collection, which means no packages.
+                if (packageCollection == null || task.IsFaulted) _productsSubForm.LabelInfo.Text = @"De SYRETIA applicatieserver is momenteel niet bereikbaar ...";
                 else if (packageCollection.Count <= 0)
                 {
                     var stBuilder = new StringBuilder();
@@ -219,6 +219,9 @@ namespace UCtrlCenter.Commands
 
         private void CreateApplicationApplicationIcons(List<FullPackageInfo> packageCollection)
         {
+            // The icons and files of an earlier list go, with the icons' bitmap copies (and, below, their tooltips).
+            foreach (var oldIcon in _productsSubForm.flowLayoutPanelApps.Controls.OfType<PictureBox>().ToList()) { oldIcon.Image?.Dispose(); oldIcon.Dispose(); }
+            foreach (var oldFile in _productsSubForm.panelPackControls.Controls.Cast<Control>().ToList()) oldFile.Dispose();
             _productsSubForm.flowLayoutPanelApps.Controls.Clear();
             _productsSubForm.panelPackControls.Controls.Clear();
             _productsSubForm.labelPackageTitel.Text = @"Selecteer in het paneel links de software die u wilt downloaden ...";
@@ -245,6 +248,7 @@ namespace UCtrlCenter.Commands
                     ToolTipTitle = $@"Beschikbare downloads :  {packageCollection[index].Packages.Count}"
                 };
                 toolTip2.SetToolTip(appIcon, appIcon.Text);
+                appIcon.Disposed += (sender, e) => toolTip2.Dispose();
                 appIcon.MouseDown += _productsSubForm.PictureBoxApp_MouseDown;
                 _productsSubForm.flowLayoutPanelApps.Controls.Add(appIcon);
             }

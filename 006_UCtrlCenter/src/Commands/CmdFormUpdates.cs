@@ -88,9 +88,7 @@ namespace UCtrlCenter.Commands
                 var updateControls = Enumerable.Range(0, applicationBaseList.Count).Select(_ => new UpdateInfoControl()).ToList();
 
 
-                // Release notes are matched by file name; the first .txt whose path contains the
-                // SoftwareID wins, so an ID that is a substring of another can pick up the wrong
-                // file.
+                // Release notes are matched by file name: {SoftwareID}.txt, as the downloader writes it.
                 List<string> files = Directory.GetFiles(UPathInfo.DownloadPath.FullName, "*.txt").ToList();
                 int visibleControlCounter = 0;
 
@@ -128,7 +126,7 @@ namespace UCtrlCenter.Commands
 
                     //Rich TEXT
                     string softwID = applicationBaseList[i].SoftwareID;
-                    string fileName = files.FirstOrDefault(a => a.Contains(softwID));
+                    string fileName = files.FirstOrDefault(a => Path.GetFileName(a).Equals(softwID + ".txt", StringComparison.OrdinalIgnoreCase));
                     if (!string.IsNullOrEmpty(fileName))
                     {
 

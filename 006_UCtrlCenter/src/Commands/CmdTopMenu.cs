@@ -9,7 +9,7 @@ namespace UCtrlCenter.Commands
         internal void OpenSettings(FormCtrlCenter formCtrlCenter)
         {
             // Opens modally; control returns only after the settings dialog closes.
-            var dlg = new FormSettings(formCtrlCenter);
+            using var dlg = new FormSettings(formCtrlCenter);
             dlg.ShowDialog();
         }
 

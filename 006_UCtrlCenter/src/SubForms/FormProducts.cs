@@ -97,7 +97,7 @@ namespace UCtrlCenter.SubForms
 
         void ButtonRestrictedDownLoad_Click(object sender, EventArgs e)
         {
-            FormDownloadCode fdc = new FormDownloadCode();
+            using var fdc = new FormDownloadCode();
             fdc.ShowDialog();
 
             string oneTimeDownloadCode = fdc.DownloadCode;
@@ -114,9 +114,9 @@ namespace UCtrlCenter.SubForms
                 _packageCollection = dsInstall.DownloadLatest_RestrictedPackage_ApplicationInfo(oneTimeDownloadCode);
             });
 
-            // Blocks the UI thread until the fetch finishes. Any exception stays in the task, and
-            // SetFormDownloadResult receives that task.
-            Task.WaitAll(t1);
+            // Blocks the UI thread until the fetch finishes. WaitAny does not rethrow: any exception
+            // stays in the task, and SetFormDownloadResult receives that task.
+            Task.WaitAny(t1);
 
             _cmd.SubProducts.SetFormDownloadResult(t1, true, _packageCollection);
         }
@@ -157,7 +157,7 @@ namespace UCtrlCenter.SubForms
                     _packageCollection = dsInstall.DownloadLatest_InstallPackage_ApplicationInfo(false);
             });
 
-            Task.WaitAll(t1);
+            Task.WaitAny(t1);
 
             _cmd.SubProducts.SetFormDownloadResult(t1, false, _packageCollection);
         }

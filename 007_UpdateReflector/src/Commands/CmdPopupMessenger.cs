@@ -132,16 +132,14 @@ namespace UpdateReflector.Commands
                FileInfo latestLocalVersion = null;
                {
                   var currentVersionFile = new DirectoryInfo(Path.Combine(UPathInfo.InspectorPath.FullName, localAppInfo.SoftwareID));
-                  // Names are sorted as text, so v1.10 sorts before v1.9 and the newest version
-                  // may not be picked.
-                  if (currentVersionFile.Exists) latestLocalVersion = currentVersionFile.GetFiles("*.upd", SearchOption.TopDirectoryOnly).OrderByDescending(x => x.Name).FirstOrDefault();
+                  // Ordered by the version in the name, so v1.10 comes before v1.9.
+                  if (currentVersionFile.Exists) latestLocalVersion = currentVersionFile.GetFiles("*.upd", SearchOption.TopDirectoryOnly).OrderByDescending(x => GeneralCommands.UpdateFileVersion(x.Name)).FirstOrDefault();
                }
 
-               var cLocalVersion_Integer = 0;
-               // Takes the third '_' part of the name with "v", ".upd" and dots removed, e.g.
-               // CONTENT_AUTO_v1.0.2.upd gives 102. When there is no file or the parse fails, the
-               // value stays 0.
-               if (latestLocalVersion != null) int.TryParse(latestLocalVersion.Name.Split(new[] { '_' }, StringSplitOptions.RemoveEmptyEntries).ToList()[2].Replace(".upd", string.Empty).Replace("v", string.Empty).Replace(".", string.Empty), out cLocalVersion_Integer);
+               var cLocalVersion = new Version();
+               // The version in the name, e.g. CONTENT_AUTO_v1.0.2.upd gives 1.0.2. When there is
+               // no file or the name holds no version, the value stays 0.0.
+               if (latestLocalVersion != null) cLocalVersion = GeneralCommands.UpdateFileVersion(latestLocalVersion.Name);
 
                // ------------------
                // Get InfoFile contents
@@ -152,14 +150,14 @@ namespace UpdateReflector.Commands
                if (!string.IsNullOrEmpty(downloadedInfoFile))
                {
                   infoFileContents = File.ReadAllText(downloadedInfoFile);
-                  // The remote version is flattened the same way, e.g. 1.0.3 gives 103. A parse
-                  // failure leaves 0, which never counts as newer.
-                  int.TryParse(ReadSectionFromInfoFile(infoFileContents, "VERSION").Replace(".", string.Empty), out var cRemoteVersion_Integer);
+                  // The remote version, e.g. 1.0.3, compared part by part. A version that does not
+                  // parse never counts as newer.
+                  if (!Version.TryParse(ReadSectionFromInfoFile(infoFileContents, "VERSION"), out var cRemoteVersion)) continue;
 
                   // **********************
                   // Compare both files content
                   // **********************
-                  if (cRemoteVersion_Integer <= cLocalVersion_Integer) continue;
+                  if (cRemoteVersion <= cLocalVersion) continue;
 
                   var updateTitle = ReadSectionFromInfoFile(infoFileContents, "MAINTITLE");
 
@@ -189,10 +187,10 @@ namespace UpdateReflector.Commands
       {
          var searchFor = string.Format("[{0}]", section.Trim().ToUpper());
 
-         // If the section is missing, IndexOf gives -1, so the cursor lands at searchFor.Length -
-         // 1 and the text read starts near the beginning of the file.
-         var cursorBegin = stringInfofileContent.IndexOf(searchFor, StringComparison.CurrentCultureIgnoreCase) +
-                           searchFor.Length;
+         // A missing section reads as empty.
+         var cursorBegin = stringInfofileContent.IndexOf(searchFor, StringComparison.CurrentCultureIgnoreCase);
+         if (cursorBegin < 0) return string.Empty;
+         cursorBegin += searchFor.Length;
          var cursorEnd = -1;
          if (!searchFor.Equals("[READMORE]"))
          {

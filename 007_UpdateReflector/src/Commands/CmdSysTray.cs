@@ -33,8 +33,8 @@ namespace UpdateReflector.Commands
       }
 
       /// <summary>
-      /// Kills every process named OBMEVEX, whatever its case. A failing Kill stops the rest
-      /// of the loop, but the tray refresh still runs.
+      /// Kills every process named OBMEVEX, whatever its case. A process that ended meanwhile or
+      /// refuses the kill is passed over, and the tray refresh still runs.
       /// </summary>
       internal void CloseTrayApplicationProcess()
       {
@@ -45,7 +45,7 @@ namespace UpdateReflector.Commands
                Process.GetProcesses().Where(x => x.ProcessName.Trim().ToUpper().Equals("OBMEVEX")).ToList();
             foreach (var proc in processes)
             {
-               proc.Kill();
+               try { proc.Kill(); } catch { /* ended meanwhile or refused */ }
             }
          }
          catch

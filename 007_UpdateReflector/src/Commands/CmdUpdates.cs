@@ -32,7 +32,7 @@ namespace UpdateReflector.Commands
 
                var updateFiles = app.GetFiles("*.upd", SearchOption.TopDirectoryOnly).ToList();
                updateFiles =
-                  new List<FileInfo>(updateFiles.OrderByDescending(a => a.Name)); //e.g. CONTENT_AUTO_v1.0.2.upd
+                  new List<FileInfo>(updateFiles.OrderByDescending(a => GeneralCommands.UpdateFileVersion(a.Name))); //e.g. CONTENT_AUTO_v1.0.2.upd
                if (updateFiles.Count <= 0) continue;
 
                // - Perform update-Routine

@@ -288,19 +288,15 @@ namespace UpdateReflector.Runtime
 
                 if (!CheckFolderHasModifyAndWritePermission(directory, WellKnownSidType.WorldSid))
                 {
+                    // Everyone (guests included) may read; writing is for the signed-in users below
                     SecurityIdentifier sid = new SecurityIdentifier(WellKnownSidType.WorldSid, null);
                     security.AddAccessRule(
                         new FileSystemAccessRule(
                             sid,
                             FileSystemRights.ReadData
-                            | FileSystemRights.WriteData
-                            | FileSystemRights.AppendData
                             | FileSystemRights.ReadExtendedAttributes
-                            | FileSystemRights.WriteExtendedAttributes
                             | FileSystemRights.ExecuteFile
                             | FileSystemRights.ReadAttributes
-                            | FileSystemRights.WriteAttributes
-                            | FileSystemRights.Delete
                             | FileSystemRights.ReadPermissions
                             | FileSystemRights.Synchronize,
                             InheritanceFlags.ContainerInherit | InheritanceFlags.ObjectInherit, PropagationFlags.None,

@@ -21,7 +21,7 @@ namespace UpdateReflector.Runtime
 
                 templates = Identifier("Win32_BaseBoard", "Model");
                 if (!String.IsNullOrEmpty(templates))
-                    sb.Append($"{templates} - ".Trim());
+                    sb.Append($"{templates.Trim()} - ");
 
                 templates = Identifier("Win32_BaseBoard", "Name");
                 if (!String.IsNullOrEmpty(templates))
@@ -52,9 +52,10 @@ namespace UpdateReflector.Runtime
         {
             string[] result = { string.Empty };
 
-            var mc = new ManagementClass(wmiClass);
+            using var mc = new ManagementClass(wmiClass);
+            using var instances = mc.GetInstances();
 
-            foreach (var mObject in mc.GetInstances().Cast<ManagementBaseObject>().Where(mObject => string.IsNullOrEmpty(result[0])))
+            foreach (var mObject in instances.Cast<ManagementBaseObject>().Where(mObject => string.IsNullOrEmpty(result[0])))
             {
                 try
                 {

@@ -7,7 +7,7 @@ namespace UShared.Objects
     {
         public List<string> Applications { get; set; }
         public int GroupID { get; set; }
-        string GroupName { get; set; }
+        public string GroupName { get; set; }
 
         public override string ToString()
         {

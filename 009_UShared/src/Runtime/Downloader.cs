@@ -37,7 +37,7 @@ namespace UShared.Runtime
             }
             catch
             {
-                if (_uComService.State == CommunicationState.Opened)
+                if (_uComService != null)
                 {
                     _uComService.Abort();
                 }
@@ -78,7 +78,7 @@ namespace UShared.Runtime
             }
             catch
             {
-                if (_uComService.State != CommunicationState.Opened)
+                if (_uComService == null)
                 {
                     return false;
                 }
@@ -120,7 +120,7 @@ namespace UShared.Runtime
             }
             catch
             {
-                if (_uComService.State != CommunicationState.Opened)
+                if (_uComService == null)
                 {
                     return false;
                 }
@@ -161,7 +161,7 @@ namespace UShared.Runtime
             }
             catch
             {
-                if (_uComService.State != CommunicationState.Opened)
+                if (_uComService == null)
                 {
                     return false;
                 }
@@ -202,7 +202,7 @@ namespace UShared.Runtime
             }
             catch
             {
-                if (_uComService.State != CommunicationState.Opened)
+                if (_uComService == null)
                 {
                     return false;
                 }
@@ -265,7 +265,7 @@ namespace UShared.Runtime
             }
             catch
             {
-                if (_uComService.State != CommunicationState.Opened)
+                if (_uComService == null)
                 {
                     return null;
                 }
@@ -328,7 +328,7 @@ namespace UShared.Runtime
             }
             catch
             {
-                if (_uComService.State != CommunicationState.Opened)
+                if (_uComService == null)
                 {
                     return null;
                 }
@@ -396,7 +396,7 @@ namespace UShared.Runtime
             }
             catch (Exception)
             {
-                if (_uComService.State != CommunicationState.Opened)
+                if (_uComService == null)
                 {
                     return false;
                 }
@@ -441,7 +441,7 @@ namespace UShared.Runtime
             }
             catch
             {
-                if (_uComService.State != CommunicationState.Opened)
+                if (_uComService == null)
                 {
                     return false;
                 }
@@ -530,7 +530,7 @@ namespace UShared.Runtime
             }
             catch
             {
-                if (_uComService.State != CommunicationState.Opened)
+                if (_uComService == null)
                 {
                     return false;
                 }
@@ -562,6 +562,7 @@ namespace UShared.Runtime
             // verify if there is update for this app
             if (string.IsNullOrEmpty(uic.UpdateVersion))
             {
+                uic.Dispose();
                 return;
             }
 
@@ -703,7 +704,8 @@ namespace UShared.Runtime
         {
             using (var ms = new MemoryStream(byteArrayIn))
             {
-                return Image.FromStream(ms);
+                // A copy: an image read from a stream needs that stream for as long as it lives
+                using (var image = Image.FromStream(ms)) return new Bitmap(image);
             }
         }
 
@@ -790,7 +792,8 @@ namespace UShared.Runtime
             catch
             {
                 // restore the backup file in case of error
-                File.Move(Path.Combine(pathName, fileName + ".BAK"), Path.Combine(pathName, fileName));
+                if (File.Exists(Path.Combine(pathName, fileName + ".BAK")))
+                    File.Move(Path.Combine(pathName, fileName + ".BAK"), Path.Combine(pathName, fileName));
                 return false;
             }
 

@@ -34,7 +34,10 @@ namespace UShared.Runtime
                     string destination = Path.GetFullPath(Path.Combine(baseDir, file.FullName));
                     if (!destination.StartsWith(baseDir, StringComparison.OrdinalIgnoreCase))
                         throw new IOException("Archive entry '" + file.FullName + "' lies outside the target directory.");
-                    file.ExtractToFile(destination);
+                    if (string.IsNullOrEmpty(file.Name))
+                        continue; // a folder entry
+                    Directory.CreateDirectory(Path.GetDirectoryName(destination));
+                    file.ExtractToFile(destination, true);
                 }
             }
 
@@ -111,9 +114,18 @@ namespace UShared.Runtime
             if (!localDir.Exists) return "0.0.0.0";
 
             var localFiles = localDir.GetFiles("*.upd", SearchOption.TopDirectoryOnly).ToList();
-            localFiles = new List<FileInfo>(localFiles.OrderByDescending(a => a.Name));
+            localFiles = new List<FileInfo>(localFiles.OrderByDescending(a => UpdateFileVersion(a.Name)));
             if (localFiles.Count <= 0) return "0.0.0.0";
             return localFiles[0].Name.Replace("Content_" + softwareID + "_v", "").Replace(".upd", "");
+        }
+        /// <summary>
+        /// The version in the name of an installed update, such as 1.0.10 in
+        /// Content_SYRETIA.CONTROLCENTER.APP_v1.0.10.upd, to order updates by; 0.0 when it has none.
+        /// </summary>
+        public static Version UpdateFileVersion(string fileName)
+        {
+            var name = Path.GetFileNameWithoutExtension(fileName);
+            return Version.TryParse(name.Substring(name.LastIndexOf("_v", StringComparison.Ordinal) + 2), out var version) ? version : new Version();
         }
         public string GetUpdaterCentralVersionNumber()
         {
@@ -180,7 +192,7 @@ namespace UShared.Runtime
             catch
             {
                 if (File.Exists(filename)) File.Delete(filename);
-                File.Move(bakFilename, filename);
+                if (File.Exists(bakFilename)) File.Move(bakFilename, filename);
                 return false;
             }
         }

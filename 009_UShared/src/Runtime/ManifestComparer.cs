@@ -23,7 +23,7 @@ namespace UShared.Runtime
                 if (installedFiles.Count <= 0)
                     return true;
 
-                installedFiles = new List<string>(installedFiles.OrderByDescending(a => a));
+                installedFiles = new List<string>(installedFiles.OrderByDescending(GeneralCommands.UpdateFileVersion));
                 string latestInstalledFile = new FileInfo(installedFiles[0]).Name.Replace(".upd", "").Trim().Replace($"Content_{newestUpdateData.SoftwareID}_v", "").Trim();
                 if (latestInstalledFile.Equals(newestUpdateData.UpdateVersion)) return false;
             }

@@ -31,7 +31,7 @@ namespace UShared.Runtime
             }
             catch
             {
-                if ((_uComService != null) && (_uComService.State == CommunicationState.Opened))
+                if (_uComService != null)
                 {
                     _uComService.Abort(); // sluiten indien niet gelukt
                 }
@@ -54,7 +54,7 @@ namespace UShared.Runtime
             }
             catch
             {
-                if ((_uComService != null) && (_uComService.State == CommunicationState.Opened))
+                if (_uComService != null)
                 {
                     _uComService.Abort(); // sluiten indien niet gelukt
                 }
@@ -77,7 +77,7 @@ namespace UShared.Runtime
             }
             catch
             {
-                if ((_uComService != null) && (_uComService.State == CommunicationState.Opened))
+                if (_uComService != null)
                 {
                     _uComService.Abort(); // sluiten indien niet gelukt
                 }
@@ -123,7 +123,7 @@ namespace UShared.Runtime
             }
             catch
             {
-                if ((_uComService != null) && (_uComService.State == CommunicationState.Opened))
+                if (_uComService != null)
                 {
                     _uComService.Abort(); // sluiten indien niet gelukt
                 }

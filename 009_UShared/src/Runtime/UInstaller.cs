@@ -33,7 +33,7 @@ namespace UShared.Runtime
             var applicationPath = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
 
             // Update the application files using new process
-            var process = new Process();
+            using var process = new Process();
 
             try
             {
@@ -45,7 +45,7 @@ namespace UShared.Runtime
                 process.Start();
                 process.WaitForExit();
 
-                return true;
+                return process.ExitCode == 0;
             }
             catch (Exception)
             {

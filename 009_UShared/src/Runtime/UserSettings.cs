@@ -143,9 +143,12 @@ namespace UShared.Runtime
                     userSettingsValues = CreateInitialUserSettings();
 
                     if (!Directory.Exists(UsrSetXMLFile.DirectoryName) && UsrSetXMLFile.DirectoryName != null) Directory.CreateDirectory(UsrSetXMLFile.DirectoryName);
-                    if (!File.Exists(UsrSetXMLFile.FullName)) File.Create(UsrSetXMLFile.FullName).Close();
-
-                    WriteSettings(userSettingsValues);
+                    // An existing file that could not be read is kept: the defaults replace no settings
+                    if (!File.Exists(UsrSetXMLFile.FullName))
+                    {
+                        File.Create(UsrSetXMLFile.FullName).Close();
+                        WriteSettings(userSettingsValues);
+                    }
                 }
             }
             catch { /*Normal processing aborted*/ }

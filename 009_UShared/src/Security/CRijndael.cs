@@ -21,6 +21,7 @@ namespace UShared.Security
     {
         [Browsable(false)]
         [EditorBrowsable(EditorBrowsableState.Never)]
+        [ThreadStatic]
         private static string _inputKey;
 
         /// <summary>
@@ -50,13 +51,13 @@ namespace UShared.Security
 
             _inputKey = salt;
 
-            var stringData =
+            using var stringData =
                 // Create an RijndaelManaged object
                 // with the specified key and IV.
                 NewRijndaelManaged(salt);
 
             // Create a decrytor to perform the stream transform.
-            var decryptor = stringData.CreateDecryptor(stringData.Key, stringData.IV);
+            using var decryptor = stringData.CreateDecryptor(stringData.Key, stringData.IV);
 
             // Create the streams used for decryption.
             using (var msDecrypt = new MemoryStream(Convert.FromBase64String(encryptedData)))
@@ -95,13 +96,13 @@ namespace UShared.Security
 
             _inputKey = salt;
 
-            var rijndaelData =
+            using var rijndaelData =
                 // Create an RijndaelManaged object
                 // with the specified key and IV.
                 NewRijndaelManaged(salt);
 
             // Create an encryptor to perform the stream transform.
-            var encryptor = rijndaelData.CreateEncryptor(rijndaelData.Key, rijndaelData.IV);
+            using var encryptor = rijndaelData.CreateEncryptor(rijndaelData.Key, rijndaelData.IV);
 
             // Create the streams used for encryption.
             var msEncrypt = new MemoryStream();
@@ -151,7 +152,7 @@ namespace UShared.Security
             var saltBytes = Encoding.ASCII.GetBytes(salt);
 
             // Maak het sleuten object <Rfc2898DeriveByte> dat zal vormen met een array <Byte>.
-            var keyGenerator = new Rfc2898DeriveBytes(_inputKey, saltBytes);
+            using var keyGenerator = new Rfc2898DeriveBytes(_inputKey, saltBytes);
 
             // Maak een rijndael object <RijndaelManager>.
             var rijndaelData = new RijndaelManaged();

@@ -24,7 +24,7 @@ namespace UShared.Update
             _newestPackage = newestPackage;
         }
 
-        internal async void StartUpdateAsync()
+        internal async Task StartUpdateAsync()
         {
             string targetFile = null;
 
@@ -54,6 +54,7 @@ namespace UShared.Update
                     }
                     catch (Exception)
                     {
+                        return; // the working folder keeps what is not yet in place
                     }
                 }
 

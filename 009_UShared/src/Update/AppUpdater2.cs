@@ -33,7 +33,7 @@ namespace UShared.Update
             var mXml = new ManifestXMLHandler(_appInfo, extractPath, _newestPackage.Name);
             var uFiles = mXml.CreateTargetListFromXMLManifest();
             var targetFile = File_Create_UPD_SerializedFile(_updWorkingFolder, _newestPackage.Name, uFiles);
-            return new FileInfo(targetFile);
+            return targetFile == null ? null : new FileInfo(targetFile);
         }
     }
 }

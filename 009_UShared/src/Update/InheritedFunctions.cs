@@ -72,9 +72,9 @@ namespace UShared.Update
                     IFormatter formatter = new BinaryFormatter();
                     formatter.Serialize(stream, uFiles);
                 }
-                catch (SerializationException ex)
+                catch (SerializationException)
                 {
-                    return ex.Message;
+                    return null;
                 }
             }
             // Wegschrijven in History log (bestand afsluiten)
