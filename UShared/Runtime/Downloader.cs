@@ -596,7 +596,7 @@ namespace UShared.Runtime
                 {
                     var currentPackage = new FileInfo(Path.Combine(UPathInfo.DownloadPath.FullName, uic.PackageName));
 
-                    var appUpdater = new AppUpdater1(_updaterAppInfo, appWorkingDir, currentPackage);
+                    var appUpdater = new StagingAppUpdater(_updaterAppInfo, appWorkingDir, currentPackage);
                     appUpdater.StartUpdateAsync();
                 }
             }

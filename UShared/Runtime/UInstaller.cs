@@ -80,7 +80,7 @@ namespace UShared.Runtime
                 _updateInfoControl.InfoText = @"Uitpakken bestanden ...";
 
                 var targetPath = new FileInfo(Path.Combine(UPathInfo.DownloadPath.FullName, _updateInfoControl.PackageName));
-                var appUpdater = new AppUpdater2(appInfoItem, targetDir, targetPath);
+                var appUpdater = new TargetFileAppUpdater(appInfoItem, targetDir, targetPath);
 
                 // First create decompressed file from update package
                 var targetFile = appUpdater.CreateTargetFile();

@@ -13,7 +13,10 @@ using UShared.Objects;
 
 namespace UShared.Update
 {
-    internal class InheritedFunctions
+    /// <summary>
+    /// The steps that the app updaters share: clean the working folder, unpack, write the .upd file.
+    /// </summary>
+    internal class AppUpdaterBase
     {
         internal void CleanupWorkingFolder(DirectoryInfo updWorkingFolder)
         {

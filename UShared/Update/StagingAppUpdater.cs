@@ -11,13 +11,16 @@ using UShared.Objects;
 
 namespace UShared.Update
 {
-    internal class AppUpdater1 : InheritedFunctions
+    /// <summary>
+    /// Unpacks an update package and puts each of its files beside the file it replaces, as .new.
+    /// </summary>
+    internal class StagingAppUpdater : AppUpdaterBase
     {
         private readonly AppInfo _appInfo;
         private readonly FileInfo _newestPackage;
         private readonly DirectoryInfo _updWorkingFolder;
 
-        internal AppUpdater1(AppInfo appInfo, DirectoryInfo updWorkingFolder, FileInfo newestPackage)
+        internal StagingAppUpdater(AppInfo appInfo, DirectoryInfo updWorkingFolder, FileInfo newestPackage)
         {
             _appInfo = appInfo;
             _updWorkingFolder = updWorkingFolder;

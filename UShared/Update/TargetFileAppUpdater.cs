@@ -9,13 +9,16 @@ using UShared.Objects;
 
 namespace UShared.Update
 {
-    internal class AppUpdater2 : InheritedFunctions
+    /// <summary>
+    /// Unpacks an update package into the .upd file that the file replacer (su32.exe) puts in place.
+    /// </summary>
+    internal class TargetFileAppUpdater : AppUpdaterBase
     {
         private readonly AppInfo _appInfo;
         private readonly FileInfo _newestPackage;
         private readonly DirectoryInfo _updWorkingFolder;
 
-        internal AppUpdater2(AppInfo appInfo, DirectoryInfo updWorkingFolder, FileInfo newestPackage)
+        internal TargetFileAppUpdater(AppInfo appInfo, DirectoryInfo updWorkingFolder, FileInfo newestPackage)
         {
             _appInfo = appInfo;
             _updWorkingFolder = updWorkingFolder;
