@@ -12,7 +12,7 @@ namespace ObmeVex
     {
         #region -- Variables and Properties ------------------------------------------------------
 
-        private readonly Timer _advertiseTimer1 = new Timer();
+        private readonly Timer _advertiseTimer = new Timer();
 
         // Contains all actions for this feature.
         private Commander _cmd;
@@ -54,9 +54,9 @@ namespace ObmeVex
             notifyIcon1.BalloonTipText = notifyIcon1.Text;
             notifyIcon1.Icon = Resources.SYRETIA_Updater_Grey_16;
 
-            _advertiseTimer1.Tick += Timer1_Tick;
-            _advertiseTimer1.Interval = 900000; //15 min.
-            _advertiseTimer1.Enabled = false;
+            _advertiseTimer.Tick += AdvertiseTimer_Tick;
+            _advertiseTimer.Interval = 900000; //15 min.
+            _advertiseTimer.Enabled = false;
 
             // Instanciate command classes.
             _cmd = new Commander(this);
@@ -123,8 +123,8 @@ namespace ObmeVex
 
             // The timer starts only here, after construction has finished the first silent news
             // check.
-            _advertiseTimer1.Enabled = true;
-            _advertiseTimer1.Start();
+            _advertiseTimer.Enabled = true;
+            _advertiseTimer.Start();
         }
 
 
@@ -165,7 +165,7 @@ namespace ObmeVex
         /// <summary>
         /// Runs every 15 minutes on the UI thread once Load has enabled the timer.
         /// </summary>
-        private void Timer1_Tick(object sender, EventArgs e)
+        private void AdvertiseTimer_Tick(object sender, EventArgs e)
         {
             var tempPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "AlmeDex\\");
             if (System.IO.Directory.Exists(tempPath))
@@ -177,9 +177,9 @@ namespace ObmeVex
             {
                 // The timer is stopped while the advert pops up so that no further tick fires
                 // during it, and the 15-minute count restarts after it returns.
-                _advertiseTimer1.Stop();
+                _advertiseTimer.Stop();
                 _execute.Advertise_PopupSYRETIAAdvertise(true, true);
-                _advertiseTimer1.Start();
+                _advertiseTimer.Start();
             }
 
             // Passing false keeps the existing .dnws marker, so the icon only changes when a newer

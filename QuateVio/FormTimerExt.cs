@@ -14,8 +14,8 @@ namespace QuateVio
 
         readonly Director _execute = new Director();
 
-        readonly Timer _timer1 = new Timer();
-        readonly Timer _timer2 = new Timer();
+        readonly Timer _cycleTimer = new Timer();
+        readonly Timer _popupTimer = new Timer();
 
         //________________________________________________________________ Components Set
 
@@ -28,21 +28,21 @@ namespace QuateVio
 
         void InitializeForm()
         {
-            _timer1.Tick += Timer1_Tick;
-            // First tick comes two minutes after start; Timer1_Tick then switches to the hourly
+            _cycleTimer.Tick += CycleTimer_Tick;
+            // First tick comes two minutes after start; CycleTimer_Tick then switches to the hourly
             // interval.
-            _timer1.Interval = 120000; //wait 2 minutes before processing Main Actions
-            _timer1.Enabled = true;
-            _timer1.Start();
+            _cycleTimer.Interval = 120000; //wait 2 minutes before processing Main Actions
+            _cycleTimer.Enabled = true;
+            _cycleTimer.Start();
 
-            _timer2.Tick += Timer2_Tick;
+            _popupTimer.Tick += PopupTimer_Tick;
             // 12 * 55000 = 660000 ms, so the popup comes 11 minutes after a processing cycle
             // starts.
-            _timer2.Interval = 12*55000; //60000 = 1 minutes
-            _timer2.Enabled = true;
-            // Enabled is set and then cleared again; the timer stays idle until Timer1_Tick starts
-            // it.
-            _timer2.Stop();
+            _popupTimer.Interval = 12*55000; //60000 = 1 minutes
+            _popupTimer.Enabled = true;
+            // Enabled is set and then cleared again; the timer stays idle until CycleTimer_Tick
+            // starts it.
+            _popupTimer.Stop();
         }
 
         void FormTimerExt_Load(object sender, EventArgs e)
@@ -70,7 +70,7 @@ namespace QuateVio
 
         //________________________________________________________________ Events Actions & Maintenance
 
-        void Timer1_Tick(object sender, EventArgs e)
+        void CycleTimer_Tick(object sender, EventArgs e)
         {
             // Returning here leaves the interval unchanged, so the next retry comes after 2
             // minutes before the first cycle, or an hour afterwards.
@@ -83,19 +83,19 @@ namespace QuateVio
             EventLogger.WriteToSystemEventLog(EventLogEntryType.Information, "Timed service Event > Processing Started");
 
             // Stop and Start restart the countdown, so the next cycle is a full hour from now.
-            _timer1.Stop();
-            _timer1.Interval = 3600000; //1 Hour
+            _cycleTimer.Stop();
+            _cycleTimer.Interval = 3600000; //1 Hour
             _execute.Winservice_StartFullApplicationProcessAsync();
-            _timer1.Start();
+            _cycleTimer.Start();
 
-            _timer2.Start();
+            _popupTimer.Start();
 
             EventLogger.WriteToSystemEventLog(EventLogEntryType.Information, "Timed service Event > Processing Finished");
         }
 
-        void Timer2_Tick(object sender, EventArgs e)
+        void PopupTimer_Tick(object sender, EventArgs e)
         {
-            _timer2.Stop();
+            _popupTimer.Stop();
             _execute.Messenger_ShowPopupNewUpdateAvailable();
         }
 

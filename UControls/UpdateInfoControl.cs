@@ -153,7 +153,7 @@ namespace UControls
         {
           return;
         }
-        AnalizeInfoFile();
+        AnalyzeInfoFile();
       }
     }
 
@@ -321,7 +321,7 @@ namespace UControls
       labelPerc.Text = string.Empty;
     }
 
-    internal void AnalizeInfoFile()
+    internal void AnalyzeInfoFile()
     {
       var content = File.ReadAllText(_infoFilePath);
       ReadInfoFile(content);
@@ -384,7 +384,7 @@ namespace UControls
         _downloader.CancelDownload();
         OnDownloadCompleted();
         LabelProgress.Width = 0;
-        AnalizeInfoFile();
+        AnalyzeInfoFile();
       }
     }
 
@@ -576,8 +576,8 @@ namespace UControls
 
     private void ProgressStrip_Draw()
     {
-      var proccentWidth = ProgressStrip.Width / 100.0;
-      LabelProgress.Width = (int)(_progressPercentage * proccentWidth);
+      var percentWidth = ProgressStrip.Width / 100.0;
+      LabelProgress.Width = (int)(_progressPercentage * percentWidth);
     }
 
     private void ReadInfoFile(string stringInfofileContent)
@@ -595,21 +595,21 @@ namespace UControls
 
     private string ReadSectionFromInfoFile(string stringInfofileContent, string section)
     {
-      var sInfoSectionH = string.Format("[{0}]", section.Trim().ToUpper());
-      var sInfoSectionI = stringInfofileContent.IndexOf(sInfoSectionH, StringComparison.Ordinal);
-      if (sInfoSectionI < 0)
+      var sectionTag = string.Format("[{0}]", section.Trim().ToUpper());
+      var sectionStart = stringInfofileContent.IndexOf(sectionTag, StringComparison.Ordinal);
+      if (sectionStart < 0)
       {
         return string.Empty;
       }
-      sInfoSectionI += sInfoSectionH.Length;
+      sectionStart += sectionTag.Length;
       int nextIndexOfStartChar = -1;
-      if (!sInfoSectionH.Equals("[READMORE]"))
+      if (!sectionTag.Equals("[READMORE]"))
       {
-        nextIndexOfStartChar = stringInfofileContent.IndexOf("[", sInfoSectionI, StringComparison.Ordinal); //Find next tag char
+        nextIndexOfStartChar = stringInfofileContent.IndexOf("[", sectionStart, StringComparison.Ordinal); //Find next tag char
       }
       var sSection = nextIndexOfStartChar > -1
-                       ? stringInfofileContent.Substring(sInfoSectionI, nextIndexOfStartChar - sInfoSectionI)
-                       : stringInfofileContent.Substring(sInfoSectionI);
+                       ? stringInfofileContent.Substring(sectionStart, nextIndexOfStartChar - sectionStart)
+                       : stringInfofileContent.Substring(sectionStart);
       return sSection.Trim();
     }
 

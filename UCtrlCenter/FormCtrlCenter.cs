@@ -32,7 +32,7 @@ namespace UCtrlCenter
             // Search is the start that looks for updates: the updates page.
             ContentForm page = contentForm == ContentForm.Search ? ContentForm.Updates : contentForm;
 
-            _cmd.Mainmenu.SetbuttonColor(ToolbarButton(page));
+            _cmd.Mainmenu.SetButtonColor(ToolbarButton(page));
             _cmd.Mainmenu.ShowPage(page);
             _cmd.SubAdmin.AdminSettings_DisableContentPanelFromTrayCall(page);
         }
@@ -67,7 +67,7 @@ namespace UCtrlCenter
         {
             if (!(sender is ToolStripButton button) || !(button.Tag is ContentForm page)) return;
 
-            _cmd.Mainmenu.SetbuttonColor(button);
+            _cmd.Mainmenu.SetButtonColor(button);
             _cmd.Mainmenu.ShowPage(page);
         }
 

@@ -38,12 +38,12 @@ namespace USettings
 		private void buttonRestoreUpdates_Click(object sender, EventArgs e)
 		{
 			var generalCommands = new GeneralCommands();
-			var learList = generalCommands.ReadInspectorApplicationList();
+			var applicationList = generalCommands.ReadInspectorApplicationList();
 			// Every entry is made visible at once; the list is written back only after the whole
 			// loop.
-			foreach (var item in learList) item.Visible = true;
+			foreach (var item in applicationList) item.Visible = true;
 
-			if (generalCommands.UpdateInspectorApplicationList(learList))
+			if (generalCommands.UpdateInspectorApplicationList(applicationList))
 			{
 				var msg1 = "De weergave van verborgen updates is hersteld!";
 				// The follow-up hint depends on whether a control-center form was passed to the
@@ -64,10 +64,10 @@ namespace USettings
 		{
 			// Every user-setting box shares this handler, so the control's Name picks which
 			// setting is stored; renaming a box in the designer silently drops its setting.
-			if (!(sender is CheckBox temp))
+			if (!(sender is CheckBox checkBox))
 				return;
 
-			switch (temp.Name)
+			switch (checkBox.Name)
 			{
 				case "checkBoxRunStartup":
 					UserSettings.TrayAutorun = checkBoxRunStartup.Checked;
@@ -89,12 +89,12 @@ namespace USettings
 		
 		private void radioButtonSystemSettings_CheckedChanged(object sender, EventArgs e)
 		{
-			if (!(sender is RadioButton temp))
+			if (!(sender is RadioButton radioButton))
 				return;
 
 			// The radio buttons are named "radioButton1" to "radioButton5", so no case here ever
 			// matches and the handler changes nothing.
-			switch (temp.Name)
+			switch (radioButton.Name)
 			{
 				case "1":
 					break;

@@ -10,7 +10,7 @@ namespace SYRETIA.Runtime
     internal sealed class LocalDirHandler
     {
         private readonly string _baseDir = @"\SYRETIAUpdater";
-        private readonly string _InspectorDir = @"\Update Inspector";
+        private readonly string _inspectorDir = @"\Update Inspector";
 
         private readonly string _rootPath =
             Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"\SYRETIAGroup";
@@ -21,7 +21,7 @@ namespace SYRETIA.Runtime
         /// <returns></returns>
         internal string VerifyDirectoryStructure()
         {
-            var dirInfo = new DirectoryInfo(_rootPath + _baseDir + _InspectorDir);
+            var dirInfo = new DirectoryInfo(_rootPath + _baseDir + _inspectorDir);
 
 
             if (!Directory.Exists(_rootPath))
@@ -68,10 +68,10 @@ namespace SYRETIA.Runtime
                 }
 
 
-            if (!Directory.Exists(_rootPath + _baseDir + _InspectorDir))
+            if (!Directory.Exists(_rootPath + _baseDir + _inspectorDir))
                 try
                 {
-                    dirInfo = new DirectoryInfo(_rootPath + _baseDir + _InspectorDir);
+                    dirInfo = new DirectoryInfo(_rootPath + _baseDir + _inspectorDir);
                     dirInfo.Create();
                     dirInfo.Attributes |= FileAttributes.Directory;
                 }

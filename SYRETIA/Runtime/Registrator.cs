@@ -5,15 +5,15 @@ namespace SYRETIA.Runtime
     [EditorBrowsable(EditorBrowsableState.Never)]
     internal static class Registrator
     {
-        private static readonly LocalDirHandler LocalFileHandler;
+        private static readonly LocalDirHandler LocalDirectoryHandler;
         private static readonly XmlHandler XMLHandler;
 
         static Registrator()
         {
-            LocalFileHandler = new LocalDirHandler();
+            LocalDirectoryHandler = new LocalDirHandler();
 
             //Initialize the Registrator and prepare environment
-            XMLHandler = new XmlHandler(LocalFileHandler.VerifyDirectoryStructure());
+            XMLHandler = new XmlHandler(LocalDirectoryHandler.VerifyDirectoryStructure());
         }
 
         internal static void RegisterApplication(string softwareId, string applicationPath, string executable)

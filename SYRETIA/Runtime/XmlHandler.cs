@@ -170,17 +170,17 @@ namespace SYRETIA.Runtime
 
         private bool WriteApplicationList(List<AppInfo> applicationList)
         {
-            var bakupFilePath = _applicationManifestFile.Replace(".xml", ".bak");
+            var backupFilePath = _applicationManifestFile.Replace(".xml", ".bak");
 
             // Remove the backup file if exists so we can save this file as backup again
-            if (File.Exists(bakupFilePath))
-                File.Delete(bakupFilePath);
+            if (File.Exists(backupFilePath))
+                File.Delete(backupFilePath);
 
             try
             {
                 // Save the current version as backup
                 if (File.Exists(_applicationManifestFile))
-                    File.Move(_applicationManifestFile, bakupFilePath);
+                    File.Move(_applicationManifestFile, backupFilePath);
 
                 var root = new XmlRootAttribute();
                 root.ElementName = "SYRETIARegisteredApps";
@@ -193,7 +193,7 @@ namespace SYRETIA.Runtime
                 }
 
                 // All done, we can remove the backup
-                File.Delete(bakupFilePath);
+                File.Delete(backupFilePath);
                 return true;
             }
             catch
@@ -202,8 +202,8 @@ namespace SYRETIA.Runtime
                     File.Delete(_applicationManifestFile);
 
                 // Try to restore the backup
-                if (File.Exists(bakupFilePath))
-                    File.Move(bakupFilePath, _applicationManifestFile);
+                if (File.Exists(backupFilePath))
+                    File.Move(backupFilePath, _applicationManifestFile);
                 return false;
             }
         }

@@ -43,7 +43,7 @@ namespace UControls.Runtime
         catch
         {
           this._webClient.Dispose();
-          this._updateInfoControl.AnalizeInfoFile();
+          this._updateInfoControl.AnalyzeInfoFile();
           this._updateInfoControl.LabelProgress.Width = 0;
           this._updateInfoControl.labelPerc.Text = "De download is mislukt!";
           this._updateInfoControl.buttonUpdate.Text = "Update";
@@ -75,7 +75,7 @@ namespace UControls.Runtime
       else
       {
         this._webClient.Dispose();
-        this._updateInfoControl.AnalizeInfoFile();
+        this._updateInfoControl.AnalyzeInfoFile();
         this._updateInfoControl.LabelProgress.Width = 0;
         this._updateInfoControl.labelPerc.Text = "De download is mislukt!";
         this._updateInfoControl.buttonUpdate.Text = "Update";

@@ -269,7 +269,7 @@ namespace UCtrlCenter.Commands
         /// as both the email address and the login name, so either one can be typed. Token and
         /// UserID are placeholder values of "-1".
         /// </summary>
-        internal bool Credentails_SQLVerifyLogin()
+        internal bool Credentials_SQLVerifyLogin()
         {
             Cursor.Current = Cursors.WaitCursor;
 

@@ -181,7 +181,7 @@ namespace UCtrlCenter.Commands
                 }
                 else if (packageCollection.Count > 0)
                 {
-                    CreateApplicationApplicationIcons(packageCollection);
+                    CreateApplicationIcons(packageCollection);
                     // A restricted download code selects the first application right away, as
                     // there is nothing to pick from.
                     if (isRestricted && _productsSubForm.flowLayoutPanelApps.Controls.Count > 0)
@@ -217,7 +217,7 @@ namespace UCtrlCenter.Commands
             _productsSubForm.vScrollBar1.Visible = false;
         }
 
-        private void CreateApplicationApplicationIcons(List<FullPackageInfo> packageCollection)
+        private void CreateApplicationIcons(List<FullPackageInfo> packageCollection)
         {
             // The icons and files of an earlier list go, with the icons' bitmap copies (and, below, their tooltips).
             foreach (var oldIcon in _productsSubForm.flowLayoutPanelApps.Controls.OfType<PictureBox>().ToList()) { oldIcon.Image?.Dispose(); oldIcon.Dispose(); }

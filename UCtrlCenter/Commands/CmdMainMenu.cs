@@ -14,7 +14,7 @@ namespace UCtrlCenter.Commands
             _controlCenterForm = controlCenterForm;
         }
 
-        public void SetbuttonColor(ToolStripButton selected)
+        public void SetButtonColor(ToolStripButton selected)
         {
             var colorNotSelected = Color.Transparent;
             // Unselected button text uses the same blue as the selected background.

@@ -30,7 +30,7 @@ namespace UCtrlCenter.SubForms
 
         void ButtonLogin_Click(object sender, EventArgs e)
         {
-            if (!_cmd.SubAdmin.Credentails_SQLVerifyLogin()) return;
+            if (!_cmd.SubAdmin.Credentials_SQLVerifyLogin()) return;
 
             _cmd.SubAdmin.Switch_LoginPanels_On_Login();
             _cmd.SubAdmin.AdminSettings_FillTabPageSettings(_cmd.SubAdmin.AdminConsoleSettings_Load());

@@ -22,7 +22,7 @@ namespace UShared.Runtime
 
         public bool CheckWebserviceOnlineStatus()
         {
-            var onlineStatusKeyValueToBe = false;
+            var onlineStatus = false;
 
             try
             {
@@ -31,7 +31,7 @@ namespace UShared.Runtime
                 var sqlIdP2 = CRijndael.Encrypt(Resources.SQLService2, aesIv);
 
                 _uComService = WebServiceProxy.Create_BasicHttpBinding_Instance();
-                onlineStatusKeyValueToBe = _uComService.OnlineStatusAsync(sqlIdP1, sqlIdP2, aesIv).Result;
+                onlineStatus = _uComService.OnlineStatusAsync(sqlIdP1, sqlIdP2, aesIv).Result;
 
                 _uComService.Close();
             }
@@ -43,7 +43,7 @@ namespace UShared.Runtime
                 }
             }
 
-            return onlineStatusKeyValueToBe;
+            return onlineStatus;
         }
 
         public bool DownloadDefaultNewsMessage()
@@ -652,15 +652,15 @@ namespace UShared.Runtime
 
                 // Haal de lijst met beschikbare Informaties op en filter op basis van de groep waaraan het device is toegewezen
                 var newsMsgInfo = new List<NewsMsgInfo>();
-                foreach (var groupFile in files)
+                foreach (var newsFile in files)
                 {
-                    if (File.Exists(groupFile.FullName.Replace(".html", ".grp")))
+                    if (File.Exists(newsFile.FullName.Replace(".html", ".grp")))
                     {
-                        var groups = File.ReadAllText(groupFile.FullName.Replace(".html", ".grp"));
+                        var groups = File.ReadAllText(newsFile.FullName.Replace(".html", ".grp"));
                         var grpTxt = groups.Split(new[] { ';', '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries).ToList();
 
                         var newsMsgItem = new NewsMsgInfo();
-                        newsMsgItem.FileInfo = groupFile; // url files (news/msg pages)
+                        newsMsgItem.FileInfo = newsFile; // url files (news/msg pages)
 
                         // Voeg de applicaties van de groepen toe
                         foreach (var txt in grpTxt)
@@ -671,10 +671,10 @@ namespace UShared.Runtime
                                 continue;
                             }
 
-                            var device = groupInfo.FirstOrDefault(x => x.GroupID.Equals(groupID));
-                            if (device != null)
+                            var group = groupInfo.FirstOrDefault(x => x.GroupID.Equals(groupID));
+                            if (group != null)
                             {
-                                newsMsgItem.Applications.AddRange(device.Applications);
+                                newsMsgItem.Applications.AddRange(group.Applications);
                             }
                         }
 

@@ -45,12 +45,12 @@ namespace UShared.Runtime
                 File.Delete(f);
         }
 
-        internal void RestoreOriginalFilesOnError(List<string> excistingFiles, string dirPath, string filename)
+        internal void RestoreOriginalFilesOnError(List<string> existingFiles, string dirPath, string filename)
         {
             foreach (FileInfo file in new DirectoryInfo(dirPath).GetFiles().Where(p => p.Extension.ToUpper() != ".BAK").ToList().Where(file => File.Exists(file.FullName)))
                 File.Delete(file.FullName);
 
-            foreach (string file in excistingFiles.Where(f => File.Exists(f + ".BAK")))
+            foreach (string file in existingFiles.Where(f => File.Exists(f + ".BAK")))
                 File.Move(file + ".BAK", file);
 
             File.Delete(Path.Combine(dirPath, filename));

@@ -51,13 +51,13 @@ namespace UShared.Security
 
             _inputKey = salt;
 
-            using var stringData =
+            using var rijndaelData =
                 // Create an RijndaelManaged object
                 // with the specified key and IV.
                 NewRijndaelManaged(salt);
 
             // Create a decrytor to perform the stream transform.
-            using var decryptor = stringData.CreateDecryptor(stringData.Key, stringData.IV);
+            using var decryptor = rijndaelData.CreateDecryptor(rijndaelData.Key, rijndaelData.IV);
 
             // Create the streams used for decryption.
             using (var msDecrypt = new MemoryStream(Convert.FromBase64String(encryptedData)))

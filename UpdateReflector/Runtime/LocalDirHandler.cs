@@ -213,9 +213,9 @@ namespace UpdateReflector.Runtime
             //Para desktop icon...
             try
             {
-                string _dirPath = Environment.GetFolderPath(Environment.SpecialFolder.CommonDesktopDirectory);
-                _dirPath = _dirPath.Replace("\\Desktop", "");
-                DirectoryWriteRights_ENABLE(_dirPath);
+                string dirPath = Environment.GetFolderPath(Environment.SpecialFolder.CommonDesktopDirectory);
+                dirPath = dirPath.Replace("\\Desktop", "");
+                DirectoryWriteRights_ENABLE(dirPath);
             }
             catch
             {

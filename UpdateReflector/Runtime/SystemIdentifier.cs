@@ -11,41 +11,41 @@ namespace UpdateReflector.Runtime
         internal string WorkstationInfo()
         {
             StringBuilder sb = new StringBuilder();
-            string templates = "Not found";
+            string boardInfo = "Not found";
 
             try
             {
-                templates = Identifier("Win32_BaseBoard", "Manufacturer");
-                if (!String.IsNullOrEmpty(templates))
-                    sb.Append($"{templates.Trim()} - ");
+                boardInfo = Identifier("Win32_BaseBoard", "Manufacturer");
+                if (!String.IsNullOrEmpty(boardInfo))
+                    sb.Append($"{boardInfo.Trim()} - ");
 
-                templates = Identifier("Win32_BaseBoard", "Model");
-                if (!String.IsNullOrEmpty(templates))
-                    sb.Append($"{templates.Trim()} - ");
+                boardInfo = Identifier("Win32_BaseBoard", "Model");
+                if (!String.IsNullOrEmpty(boardInfo))
+                    sb.Append($"{boardInfo.Trim()} - ");
 
-                templates = Identifier("Win32_BaseBoard", "Name");
-                if (!String.IsNullOrEmpty(templates))
-                    sb.Append($"{templates.Trim()} - ");
+                boardInfo = Identifier("Win32_BaseBoard", "Name");
+                if (!String.IsNullOrEmpty(boardInfo))
+                    sb.Append($"{boardInfo.Trim()} - ");
 
-                templates = Identifier("Win32_BaseBoard", "SerialNumber");
-                if (!String.IsNullOrEmpty(templates))
-                    sb.Append($"Serial: {templates.Trim()}");
+                boardInfo = Identifier("Win32_BaseBoard", "SerialNumber");
+                if (!String.IsNullOrEmpty(boardInfo))
+                    sb.Append($"Serial: {boardInfo.Trim()}");
 
-                templates = sb.ToString().Trim();
-                if (templates.EndsWith("-", StringComparison.Ordinal))
-                    templates = templates.Substring(0, (templates.Length - 1));
+                boardInfo = sb.ToString().Trim();
+                if (boardInfo.EndsWith("-", StringComparison.Ordinal))
+                    boardInfo = boardInfo.Substring(0, (boardInfo.Length - 1));
             }
             catch
             {
-                templates = "Not found";
+                boardInfo = "Not found";
             }
             finally
             {
-                if ((templates != null) && templates.Contains("Base Board"))
-                    templates = Regex.Replace(templates, "Base Board", "Basiskaart");
+                if ((boardInfo != null) && boardInfo.Contains("Base Board"))
+                    boardInfo = Regex.Replace(boardInfo, "Base Board", "Basiskaart");
             }
 
-            return templates.Trim();
+            return boardInfo.Trim();
         }
 
         private string Identifier(string wmiClass, string wmiProperty)
