@@ -105,7 +105,7 @@ namespace UControls
         {
             Size = new System.Drawing.Size(407, 42);
             BackColor = System.Drawing.Color.Transparent;
-            Anchor = (AnchorStyles)(AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right);
+            Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
             BorderStyle = BorderStyle.FixedSingle;
 
             linkLabel1.Location = new System.Drawing.Point(3, 5);

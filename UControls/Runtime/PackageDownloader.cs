@@ -30,7 +30,7 @@ namespace UControls.Runtime
 
     internal void DownloadFileAsync(string fullSourceUrl, string fullDownloadFilename)
     {
-      using (WebClient webClient = this._webClient = new WebClient())
+      using (this._webClient = new WebClient())
       {
         this._webClient.DownloadFileCompleted += new AsyncCompletedEventHandler(this.Completed);
         this._webClient.DownloadProgressChanged += new DownloadProgressChangedEventHandler(this.ProgressChanged);
@@ -78,17 +78,14 @@ namespace UControls.Runtime
 
     private void OnDownloadFinished()
     {
-      EventHandler downloadFinished = this.DownloadFinished;
-      if (downloadFinished == null)
-        return;
-      downloadFinished((object) this, EventArgs.Empty);
+      this.DownloadFinished?.Invoke(this, EventArgs.Empty);
     }
 
     private void ProgressChanged(object sender, DownloadProgressChangedEventArgs e)
     {
-      this._packageInfoControl.labelRelease.Text = string.Format("Overdrachtsnelheid: {0:0.00} kB/s", (object) ((double) e.BytesReceived / 1024.0 / this._stopwatch.Elapsed.TotalSeconds));
+      this._packageInfoControl.labelRelease.Text = string.Format("Overdrachtsnelheid: {0:0.00} kB/s", e.BytesReceived / 1024.0 / this._stopwatch.Elapsed.TotalSeconds);
       this._packageInfoControl.ProgressPercentage = e.ProgressPercentage;
-      this._packageInfoControl.labelSizeKB.Text = string.Format("{0:0.00} MB's / {1:0.00} MB's", (object) ((double) e.BytesReceived / 1024.0 / 1024.0), (object) ((double) e.TotalBytesToReceive / 1024.0 / 1024.0));
+      this._packageInfoControl.labelSizeKB.Text = string.Format("{0:0.00} MB's / {1:0.00} MB's", e.BytesReceived / 1024.0 / 1024.0, e.TotalBytesToReceive / 1024.0 / 1024.0);
     }
   }
 }

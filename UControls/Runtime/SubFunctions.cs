@@ -1,4 +1,3 @@
-using System;
 using System.Globalization;
 
 namespace UControls.Runtime
@@ -9,7 +8,7 @@ namespace UControls.Runtime
         {
             if (kbValue <= 0L)
                 return "0 bytes";
-            return kbValue <= 1024L ? kbValue.ToString("0kB", (IFormatProvider)CultureInfo.InvariantCulture) : (kbValue < 1048576L ? ((double)kbValue / 1024.0).ToString("0.0#MB", (IFormatProvider)CultureInfo.InvariantCulture) : ((double)kbValue / 1048576.0).ToString("0.0#GB", (IFormatProvider)CultureInfo.InvariantCulture));
+            return kbValue <= 1024L ? kbValue.ToString("0kB", CultureInfo.InvariantCulture) : (kbValue < 1048576L ? (kbValue / 1024.0).ToString("0.0#MB", CultureInfo.InvariantCulture) : (kbValue / 1048576.0).ToString("0.0#GB", CultureInfo.InvariantCulture));
         }
     }
 }

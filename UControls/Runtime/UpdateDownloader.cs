@@ -30,7 +30,7 @@ namespace UControls.Runtime
 
     internal void DownloadFileAsync(string fullSourceUrl, string fullDownloadFilename)
     {
-      using (WebClient webClient = this._webClient = new WebClient())
+      using (this._webClient = new WebClient())
       {
         this._webClient.DownloadFileCompleted += new AsyncCompletedEventHandler(this.Completed);
         this._webClient.DownloadProgressChanged += new DownloadProgressChangedEventHandler(this.ProgressChanged);
@@ -47,7 +47,7 @@ namespace UControls.Runtime
           this._updateInfoControl.LabelProgress.Width = 0;
           this._updateInfoControl.labelPerc.Text = "De download is mislukt!";
           this._updateInfoControl.buttonUpdate.Text = "Update";
-          this._updateInfoControl.buttonUpdate.Tag = (object) "UPDATE";
+          this._updateInfoControl.buttonUpdate.Tag = "UPDATE";
           this._updateInfoControl.buttonUpdate.Enabled = true;
           this._updateInfoControl.ProgressPercentage = -1;
           this._updateInfoControl.OnDownloadCompleted();
@@ -63,7 +63,7 @@ namespace UControls.Runtime
         this._webClient.Dispose();
         this._updateInfoControl.labelPerc.Text = "Update geannuleerd!";
         this._updateInfoControl.buttonUpdate.Text = "Update";
-        this._updateInfoControl.buttonUpdate.Tag = (object) "UPDATE";
+        this._updateInfoControl.buttonUpdate.Tag = "UPDATE";
         this._updateInfoControl.ProgressPercentage = -1;
       }
       else if (e.Error == null)
@@ -79,7 +79,7 @@ namespace UControls.Runtime
         this._updateInfoControl.LabelProgress.Width = 0;
         this._updateInfoControl.labelPerc.Text = "De download is mislukt!";
         this._updateInfoControl.buttonUpdate.Text = "Update";
-        this._updateInfoControl.buttonUpdate.Tag = (object) "UPDATE";
+        this._updateInfoControl.buttonUpdate.Tag = "UPDATE";
         this._updateInfoControl.buttonUpdate.Enabled = true;
         this._updateInfoControl.ProgressPercentage = -1;
         this._updateInfoControl.OnDownloadCompleted();
@@ -88,18 +88,15 @@ namespace UControls.Runtime
 
     private void OnDownloadFinished()
     {
-      EventHandler downloadFinished = this.DownloadFinished;
-      if (downloadFinished == null)
-        return;
-      downloadFinished((object) this, EventArgs.Empty);
+      this.DownloadFinished?.Invoke(this, EventArgs.Empty);
     }
 
     private void ProgressChanged(object sender, DownloadProgressChangedEventArgs e)
     {
-      this._updateInfoControl.labelInfoDays.Text = string.Format("Overdrachtsnelheid: {0:0.00} kB/s", (object) ((double) e.BytesReceived / 1024.0 / this._stopwatch.Elapsed.TotalSeconds));
+      this._updateInfoControl.labelInfoDays.Text = string.Format("Overdrachtsnelheid: {0:0.00} kB/s", e.BytesReceived / 1024.0 / this._stopwatch.Elapsed.TotalSeconds);
       this._updateInfoControl.ProgressPercentage = e.ProgressPercentage;
-      this._updateInfoControl.labelPerc.Text = string.Format("{0}%", (object) e.ProgressPercentage);
-      this._updateInfoControl.labelInfoSize.Text = string.Format("{0:0.00} MB's / {1:0.00} MB's", (object) ((double) e.BytesReceived / 1024.0 / 1024.0), (object) ((double) e.TotalBytesToReceive / 1024.0 / 1024.0));
+      this._updateInfoControl.labelPerc.Text = string.Format("{0}%", e.ProgressPercentage);
+      this._updateInfoControl.labelInfoSize.Text = string.Format("{0:0.00} MB's / {1:0.00} MB's", e.BytesReceived / 1024.0 / 1024.0, e.TotalBytesToReceive / 1024.0 / 1024.0);
     }
   }
 }

@@ -6,7 +6,7 @@ namespace UControls.SubForms
 {
     public class FormReadMe : Form
     {
-        private IContainer components = (IContainer)null;
+        private IContainer components = null;
         internal RichTextBox rTextBoxReadMore;
 
         public FormReadMe()
@@ -61,7 +61,7 @@ namespace UControls.SubForms
             this.AutoScaleMode = AutoScaleMode.Font;
             this.BackColor = Color.White;
             this.ClientSize = new Size(584, 361);
-            this.Controls.Add((Control)this.rTextBoxReadMore);
+            this.Controls.Add(this.rTextBoxReadMore);
             this.DoubleBuffered = true;
             this.Font = new Font("Tahoma", 8.25f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
             this.MinimizeBox = false;

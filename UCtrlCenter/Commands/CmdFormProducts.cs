@@ -136,8 +136,7 @@ namespace UCtrlCenter.Commands
 
             try
             {
-                var tagtype = applicationPictureBox.Tag;
-                return tagtype is int descNumber ? descNumber : -1;
+                return applicationPictureBox.Tag is int descNumber ? descNumber : -1;
             }
             catch
             {

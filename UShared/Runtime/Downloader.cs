@@ -687,7 +687,7 @@ namespace UShared.Runtime
                 // Ontdub lijsten
                 foreach (var item in newsMsgInfo)
                 {
-                    item.Applications = new List<string>(item.Applications.Distinct().ToList());
+                    item.Applications = item.Applications.Distinct().ToList();
                 }
 
                 // Retourneer de lijst, gesorteerd op naam

@@ -129,8 +129,7 @@ namespace UShared.Runtime
         }
         public string GetUpdaterCentralVersionNumber()
         {
-            string updateCentralVersion = Assembly.GetExecutingAssembly().GetName().Version.ToString();
-            return updateCentralVersion;
+            return Assembly.GetExecutingAssembly().GetName().Version.ToString();
         }
         #endregion
 

@@ -88,8 +88,7 @@ namespace UShared.Runtime
 
         private static UserSettingsValues CreateInitialUserSettings()
         {
-            UserSettingsValues userSettingsValues = new UserSettingsValues { TrayAutorun = true, DontShowAdvertisements = false, ShowNewUpdMessages = true };
-            return userSettingsValues;
+            return new UserSettingsValues { TrayAutorun = true, DontShowAdvertisements = false, ShowNewUpdMessages = true };
         }
 
         private static UserSettingsValues File_ReadUserSetting()
@@ -101,8 +100,7 @@ namespace UShared.Runtime
                     try
                     {
                         DataContractSerializer serializer = new DataContractSerializer(typeof(UserSettingsValues));
-                        UserSettingsValues tmp = serializer.ReadObject(fs) as UserSettingsValues;
-                        return tmp;
+                        return serializer.ReadObject(fs) as UserSettingsValues;
                     }
                     catch
                     {

@@ -17,10 +17,7 @@ namespace UpdateReflector.Commands
       /// </summary>
       internal void CleanupSystrayIcons()
       {
-         SysTrayHandler sysTrayHandler;
-
-         sysTrayHandler = new SysTrayHandler();
-         sysTrayHandler.RefreshTrayArea();
+         new SysTrayHandler().RefreshTrayArea();
       }
 
       internal void CloseTrayApplication(object formMain)
@@ -54,8 +51,7 @@ namespace UpdateReflector.Commands
          }
          finally
          {
-            SysTrayHandler sysTrayHandler = new SysTrayHandler();
-            sysTrayHandler.RefreshTrayArea();
+            new SysTrayHandler().RefreshTrayArea();
          }
       }
 
@@ -66,15 +62,14 @@ namespace UpdateReflector.Commands
 
          try
          {
-            string exe = string.Format(Path.Combine(UPathInfo.ApplicationPath.FullName, "ObmeVex.exe"));
+            string exe = Path.Combine(UPathInfo.ApplicationPath.FullName, "ObmeVex.exe");
 
             // Passes the flag as "/s:True" or "/s:False".
             string trayArgs = @"/s:" + isWindowsServiceStart;
-            {
-               // Starts the tray application through ProcessAsUser instead of Process.Start, so it
-               // runs in the user's session.
-               ProcessAsUser.Launch(string.Format("{0} {1}", exe, trayArgs).Trim());
-            }
+
+            // Starts the tray application through ProcessAsUser instead of Process.Start, so it
+            // runs in the user's session.
+            ProcessAsUser.Launch(string.Format("{0} {1}", exe, trayArgs).Trim());
          }
          catch
          {
@@ -82,8 +77,7 @@ namespace UpdateReflector.Commands
          }
          finally
          {
-            SysTrayHandler sysTrayHandler = new SysTrayHandler();
-            sysTrayHandler.RefreshTrayArea();
+            new SysTrayHandler().RefreshTrayArea();
          }
       }
    }

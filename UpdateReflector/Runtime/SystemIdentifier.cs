@@ -50,16 +50,16 @@ namespace UpdateReflector.Runtime
 
         private string Identifier(string wmiClass, string wmiProperty)
         {
-            string[] result = { string.Empty };
+            var result = string.Empty;
 
             using var mc = new ManagementClass(wmiClass);
             using var instances = mc.GetInstances();
 
-            foreach (var mObject in instances.Cast<ManagementBaseObject>().Where(mObject => string.IsNullOrEmpty(result[0])))
+            foreach (var mObject in instances.Cast<ManagementBaseObject>().Where(mObject => string.IsNullOrEmpty(result)))
             {
                 try
                 {
-                    result[0] = mObject[wmiProperty].ToString();
+                    result = mObject[wmiProperty].ToString();
                     break;
                 }
                 catch
@@ -68,7 +68,7 @@ namespace UpdateReflector.Runtime
                 }
             }
 
-            return result[0].Trim();
+            return result.Trim();
         }
     }
 }
