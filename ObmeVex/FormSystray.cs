@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using ObmeVex.Commands;
 using ObmeVex.Properties;
+using UCtrlCenter.SubForms;
 using UpdateReflector;
 using UShared.Runtime;
 
@@ -211,22 +212,22 @@ namespace ObmeVex
                     // Each Control Center entry first resets the tray icon, which also renews the
                     // .dnws marker, so the news indicator clears once the user opens it.
                     _cmd.General.RestoreTrayIcon();
-                    _execute.ControlCenter_OpenForm(1);
+                    _execute.ControlCenter_OpenForm((int)ContentForm.Contact);
                     break;
 
                 case "cMnuNewsMessages":
                     _cmd.General.RestoreTrayIcon();
-                    _execute.ControlCenter_OpenForm(2);
+                    _execute.ControlCenter_OpenForm((int)ContentForm.SYRETIANews);
                     break;
 
                 case "cMnuShowUpdates":
                     _cmd.General.RestoreTrayIcon();
-                    _execute.ControlCenter_OpenForm(3);
+                    _execute.ControlCenter_OpenForm((int)ContentForm.Updates);
                     break;
 
                 case "cMnuProductDownloads":
                     _cmd.General.RestoreTrayIcon();
-                    _execute.ControlCenter_OpenForm(4);
+                    _execute.ControlCenter_OpenForm((int)ContentForm.Products);
                     break;
 
                 case "cMnuUserSettings":

@@ -6,6 +6,8 @@ using System.Windows.Forms;
 
 using UAdvertiser;
 
+using UCtrlCenter.SubForms;
+
 using UShared;
 using UShared.Runtime;
 
@@ -176,7 +178,7 @@ namespace UpdateReflector.Commands
       private void Popup_MouseClicked(object sender, EventArgs e)
       {
          var commands = new Director();
-         commands.ControlCenter_OpenForm(3);
+         commands.ControlCenter_OpenForm((int)ContentForm.Updates);
       }
 
       /// <summary>
